@@ -1,0 +1,9 @@
+namespace SRODL.Interfaces
+{
+    /// <summary>
+    /// Business structure for reports.
+    /// </summary>
+    public interface IBLReport : IBLStructure
+    {
+    }
+}
