@@ -1,0 +1,1 @@
+CREATE TABLE Teste (TesteID serial PRIMARY KEY, Nome varchar(20) NOT NULL, Quando timestamp, Valor integer);
