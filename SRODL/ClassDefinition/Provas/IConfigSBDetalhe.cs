@@ -1,0 +1,11 @@
+namespace SRODL.ClassDefinition.Provas
+{
+    /// <summary>
+    /// A detail line of a safety box configuration.
+    /// </summary>
+    public interface IConfigSBDetalhe
+    {
+        int ConfigSBDetalheID { get; set; }
+        int ConfigSBID { get; set; }
+    }
+}

@@ -1,0 +1,9 @@
+namespace SRODL.Enums
+{
+    /// <summary>
+    /// IDs of the fixed rows of EstadoParticipacao.
+    /// </summary>
+    public enum EstadoParticipacaoEnum
+    {
+    }
+}
