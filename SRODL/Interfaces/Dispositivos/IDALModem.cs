@@ -1,0 +1,28 @@
+using System.Collections;
+using System.Collections.Generic;
+using SRODL.ClassDefinition.Cartoes;
+using SRODL.ClassDefinition.Dispositivos;
+using SRODL.ClassDefinition.Provas;
+
+namespace SRODL.Interfaces.Dispositivos
+{
+    /// <summary>
+    /// Data access of the headquarters modems.
+    /// </summary>
+    public interface IDALModem
+    {
+        void Insert();
+        void Delete();
+        void Update();
+        ArrayList GetAllObjects();
+        IModem GetModemByIMEI(string imei);
+        Dictionary<int, int> GetArrayDistinctBaudrates();
+        Dictionary<string, IModem> GetActiveModems();
+        IModem GetModemByID(int ModemID);
+        ArrayList GetFreeModems(int ProvaID);
+        void InsertWithCards(List<ICartaoGrupo> cartoes);
+        Dictionary<int, IConfigModem> GetProvaModems(int provaID);
+        ArrayList GetModemsNotInProva(int provaID);
+        ArrayList GetModemsNotInProva(int provaID, int modemID);
+    }
+}
