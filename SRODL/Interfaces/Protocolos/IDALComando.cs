@@ -1,0 +1,22 @@
+using System.Collections;
+using System.Collections.Generic;
+using SRODL.ClassDefinition.Protocolos;
+using SRODL.Enums;
+
+namespace SRODL.Interfaces.Protocolos
+{
+    /// <summary>
+    /// Data access to the commands of a protocol.
+    /// </summary>
+    public interface IDALComando
+    {
+        void Insert();
+        void Delete();
+        void Update();
+        ArrayList GetAllObjects();
+        ArrayList GetComandosByProtocolo(int protocoloID);
+        void InsertWithParameters(List<IParametro> parametros);
+        ArrayList GetComandosByTipo(int protocoloID, TipoComandoEnum tipoComandoID);
+        IComando GetComandoByID(int ComandoID, int ProtocoloID);
+    }
+}
