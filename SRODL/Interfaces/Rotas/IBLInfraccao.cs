@@ -1,0 +1,19 @@
+using System;
+using System.Collections;
+using SRODL.ClassDefinition.Rotas;
+
+namespace SRODL.Interfaces.Rotas
+{
+    /// <summary>
+    /// Business operations on infringements.
+    /// </summary>
+    public interface IBLInfraccao : IBLStructure
+    {
+        IInfraccao Infraccao { get; set; }
+        ArrayList GetInfraccaoByProvaID(int ProvaID, int EtapaID);
+        void BulkInsert(int ProvaID, int EtapaID, int VeiculoID, int TipoInfraccaoID, ArrayList ListaInfraccoes);
+        ArrayList GetInfraccoesByZonaParticipante(int ProvaID, int EtapaID, int ZonaID, int VeiculoID, int tipoInfraccao);
+        ArrayList GetParticipacaoProvaComInfraccoes(int ProvaID, int EtapaID, int ZonaID);
+        ArrayList GetInfraccaoByProvaIDAndTipoInfraccaoID(int ProvaID, int EtapaID, int TipoInfraccaoID);
+    }
+}
