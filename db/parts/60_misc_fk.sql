@@ -1,0 +1,11 @@
+-- Part 60 (misc): foreign keys to other parts' tables.
+ALTER TABLE Pendente ADD FOREIGN KEY (ProvaID) REFERENCES Prova (ProvaID);
+ALTER TABLE LogComunicacao ADD FOREIGN KEY (ProvaID) REFERENCES Prova (ProvaID);
+ALTER TABLE LogComunicacao ADD FOREIGN KEY (EtapaID) REFERENCES Etapa (EtapaID);
+ALTER TABLE LogComunicacao ADD FOREIGN KEY (VeiculoID) REFERENCES Veiculo (VeiculoID);
+ALTER TABLE LogComunicacao ADD FOREIGN KEY (ComandoID) REFERENCES Comando (ComandoID);
+ALTER TABLE AlertaRecebido ADD FOREIGN KEY (ProvaID) REFERENCES Prova (ProvaID);
+ALTER TABLE AlertaRecebido ADD FOREIGN KEY (EtapaID) REFERENCES Etapa (EtapaID);
+ALTER TABLE AlertaRecebido ADD FOREIGN KEY (VeiculoID) REFERENCES Veiculo (VeiculoID);
+ALTER TABLE AnomaliaParagem ADD FOREIGN KEY (ProvaID) REFERENCES Prova (ProvaID);
+ALTER TABLE AnomaliaParagem ADD FOREIGN KEY (EtapaID) REFERENCES Etapa (EtapaID);
