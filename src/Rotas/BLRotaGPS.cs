@@ -63,8 +63,7 @@ namespace SRBL.Rotas
 			this.dbObj = new SRDAL.Rotas.DALRotaGPS(this.pRota);
             if (dbObj == null) log.Error("DALRotaGPS null");
 
-            // These lines repeat what the default constructor did, and also set pLogComunicacaoID
-            // to MinValue, which the default constructor leaves at 0.
+            // These lines repeat what the default constructor did.
             pprovaID = Int32.MinValue;
             petapaID = Int32.MinValue;
             psafetyID = Int32.MinValue;
@@ -85,12 +84,11 @@ namespace SRBL.Rotas
 
             ErrorHelper = new MensagemErro(log);
 
-            // pLogComunicacaoID is not set here and stays at 0, so an instance made with this
-            // constructor passes the guard without setting it.
             pprovaID = Int32.MinValue;
             petapaID = Int32.MinValue;
             psafetyID = Int32.MinValue;
             pveiculoID = Int32.MinValue;
+            pLogComunicacaoID = Int32.MinValue;
 
             // The first insert on each instance may clear the device's older positions.
             flagDelete = true;

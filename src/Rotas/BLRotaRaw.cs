@@ -53,8 +53,8 @@ namespace SRBL.Rotas
 		private IDALRotaRaw dbObj;
 		ISRLog log;
         /// <summary>
-        /// These context IDs are never set to Int32.MinValue in this class. They start at 0, so the
-        /// MinValue guard in InsertRotaRAW passes even when no ID has been set.
+        /// These context IDs start at Int32.MinValue, so InsertRotaRAW refuses a call until all of
+        /// them are set.
         /// </summary>
         private Int32 pprovaID;
         private Int32 petapaID;
@@ -62,8 +62,7 @@ namespace SRBL.Rotas
         private Int32 psafetyID;
         private int pLogComunicacaoID;
         /// <summary>
-        /// This flag starts false and nothing in this class sets it to true, so the clearing step
-        /// in InsertRotaRAW does not run for instances of this class.
+        /// This flag starts true, so the first InsertRotaRAW of an instance may clear older positions.
         /// </summary>
         private bool flagDelete;
         private IDALMensagemErro ErrorHelper;
@@ -87,6 +86,13 @@ namespace SRBL.Rotas
             if (dbObj == null) log.Error("DALRotaRaw null");
 
             ErrorHelper = new MensagemErro(log);
+
+            pprovaID = Int32.MinValue;
+            petapaID = Int32.MinValue;
+            psafetyID = Int32.MinValue;
+            pveiculoID = Int32.MinValue;
+            pLogComunicacaoID = Int32.MinValue;
+            flagDelete = true;
         }
 
 		public void Insert()
