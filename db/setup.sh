@@ -27,6 +27,6 @@ fi
 if [ -z "$(as_postgres "-tAc \"SELECT 1 FROM pg_database WHERE datname = '$DB'\"")" ]; then
     as_postgres "-c \"CREATE DATABASE \\\"$DB\\\" OWNER \\\"$ROLE\\\"\""
 fi
-as_postgres "-d \"$DB\" -c \"DROP SCHEMA IF EXISTS public CASCADE\" -c \"CREATE SCHEMA public AUTHORIZATION \\\"$ROLE\\\"\""
+as_postgres "-d \"$DB\" -c \"SET client_min_messages TO warning\" -c \"DROP SCHEMA IF EXISTS public CASCADE\" -c \"CREATE SCHEMA public AUTHORIZATION \\\"$ROLE\\\"\""
 PGPASSWORD="$PASSWORD" psql -v ON_ERROR_STOP=1 -q -h localhost -U "$ROLE" -d "$DB" -f schema.sql >/dev/null
 echo "Database $DB ready."
