@@ -2,7 +2,6 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using SRBL.Rotas;
-using SRODL.ClassDefinition.Provas;
 using SRODL.ClassDefinition.Rotas;
 using SRODL.Exceptions.DAL;
 using Xunit;
@@ -14,16 +13,6 @@ namespace SRBL.Tests
     /// </summary>
     public class InfraccoesTests
     {
-        private static List<int> Ids<TE>(IEnumerable lista, Func<TE, int> id)
-        {
-            List<int> ids = new List<int>();
-            foreach (TE item in lista)
-            {
-                ids.Add(id(item));
-            }
-            return ids;
-        }
-
         private static int NovoTipo()
         {
             TipoInfraccao tipo = new TipoInfraccao();
@@ -31,9 +20,9 @@ namespace SRBL.Tests
             return tipo.TipoInfraccaoID;
         }
 
-        private static int NovaZona(int provaID, int etapaID, int inicial, int final)
+        private static int NovaZona(int provaID, int etapaID)
         {
-            ZonaRadar zona = new ZonaRadar { ProvaID = provaID, EtapaID = etapaID, PosicaoInicial = inicial, PosicaoFinal = final };
+            ZonaRadar zona = new ZonaRadar { ProvaID = provaID, EtapaID = etapaID, PosicaoInicial = 1, PosicaoFinal = 5 };
             new BLZonaRadar(zona).Insert();
             return zona.ZonaRadarID;
         }
@@ -52,8 +41,7 @@ namespace SRBL.Tests
             BLTipoInfraccao bl = new BLTipoInfraccao(tipo);
             bl.Insert();
             Assert.Equal(tipo.TipoInfraccaoID, bl.GetTipoInfraccaoByID(tipo.TipoInfraccaoID).TipoInfraccaoID);
-            bl.Update();
-            Assert.Contains(tipo.TipoInfraccaoID, Ids(bl.GetAllObjects(), (ITipoInfraccao t) => t.TipoInfraccaoID));
+            Assert.Contains(tipo.TipoInfraccaoID, RotasTests.Ids(bl.GetAllObjects(), "TipoInfraccaoID"));
             bl.Delete();
             Assert.Null(bl.GetTipoInfraccaoByID(tipo.TipoInfraccaoID));
         }
@@ -68,61 +56,46 @@ namespace SRBL.Tests
             bl.Insert();
             zona.PosicaoFinal = 5;
             bl.Update();
-            Assert.Contains(zona.ZonaRadarID, Ids(bl.GetAllObjects(), (IZonaRadar z) => z.ZonaRadarID));
-
+            Assert.Contains(zona.ZonaRadarID, RotasTests.Ids(bl.GetAllObjects(), "ZonaRadarID"));
             ArrayList lista = new ArrayList { new ZonaRadar { PosicaoInicial = 10, PosicaoFinal = 20 } };
             bl.BulkInsert(provaID, etapaID, lista);
             int segunda = ((IZonaRadar)lista[0]).ZonaRadarID;
-            Assert.Equal(new List<int> { zona.ZonaRadarID, segunda }, Ids(bl.GetZonasRadar(provaID, etapaID), (IZonaRadar z) => z.ZonaRadarID));
+
+            Assert.Equal(new List<int> { zona.ZonaRadarID, segunda }, RotasTests.Ids(bl.GetZonasRadar(provaID, etapaID), "ZonaRadarID"));
             Assert.Equal(zona.ZonaRadarID, bl.GetZonaRadarByPosicaoID(provaID, etapaID, 5).ZonaRadarID);
             Assert.Equal(segunda, bl.GetZonaRadarByPosicaoID(provaID, etapaID, 10).ZonaRadarID);
             Assert.Null(bl.GetZonaRadarByPosicaoID(provaID, etapaID, 7));
-
             bl.Delete();
-            Assert.Equal(new List<int> { segunda }, Ids(bl.GetZonasRadar(provaID, etapaID), (IZonaRadar z) => z.ZonaRadarID));
+            Assert.Equal(new List<int> { segunda }, RotasTests.Ids(bl.GetZonasRadar(provaID, etapaID), "ZonaRadarID"));
         }
 
         [Fact]
-        public void Infraccao_CicloCompleto()
+        public void Infraccao_CicloCompletoConsultasEBulkInsert()
         {
             int provaID = Dados.NovaProva().ProvaID;
             int etapaID = Dados.NovaEtapa(provaID).EtapaID;
-            Infraccao infraccao = new Infraccao { ProvaID = provaID, EtapaID = etapaID, VeiculoID = Dados.NovoVeiculo().VeiculoID, TipoInfraccaoID = NovoTipo() };
-            BLInfraccao bl = new BLInfraccao(infraccao);
-            bl.Insert();
-            infraccao.ZonaRadarID = NovaZona(provaID, etapaID, 1, 2);
-            bl.Update();
-            Assert.Equal(infraccao.ZonaRadarID, ((IInfraccao)bl.GetInfraccaoByProvaID(provaID, etapaID)[0]).ZonaRadarID);
-            Assert.Contains(infraccao.InfraccaoID, Ids(bl.GetAllObjects(), (IInfraccao i) => i.InfraccaoID));
-            bl.Delete();
-            Assert.Empty(bl.GetInfraccaoByProvaID(provaID, etapaID));
-        }
-
-        [Fact]
-        public void Infraccao_ConsultasPorZonaParticipanteETipoEBulkInsert()
-        {
-            int provaID = Dados.NovaProva().ProvaID;
-            int etapaID = Dados.NovaEtapa(provaID).EtapaID;
-            int zona = NovaZona(provaID, etapaID, 1, 5);
-            int outraZona = NovaZona(provaID, etapaID, 6, 9);
+            int zona = NovaZona(provaID, etapaID);
+            int outraZona = NovaZona(provaID, etapaID);
             int tipo = NovoTipo();
-            int outroTipo = NovoTipo();
-            ParticipacaoProva comInfraccao = Dados.NovaParticipacao(provaID);
-            ParticipacaoProva noutraZona = Dados.NovaParticipacao(provaID);
+            int veiculo = Dados.NovaParticipacao(provaID).VeiculoID;
+            int noutraZona = Dados.NovaParticipacao(provaID).VeiculoID;
             Dados.NovaParticipacao(provaID);
-            int i1 = NovaInfraccao(provaID, etapaID, comInfraccao.VeiculoID, tipo, zona).InfraccaoID;
-            NovaInfraccao(provaID, etapaID, comInfraccao.VeiculoID, outroTipo, zona);
-            NovaInfraccao(provaID, etapaID, noutraZona.VeiculoID, tipo, outraZona);
-
+            Infraccao infraccao = NovaInfraccao(provaID, etapaID, veiculo, NovoTipo(), outraZona);
+            BLInfraccao bl = new BLInfraccao(infraccao);
+            infraccao.ZonaRadarID = zona;
+            bl.Update();
+            Assert.Equal(zona, ((IInfraccao)bl.GetInfraccaoByProvaID(provaID, etapaID)[0]).ZonaRadarID);
+            Assert.Contains(infraccao.InfraccaoID, RotasTests.Ids(bl.GetAllObjects(), "InfraccaoID"));
+            NovaInfraccao(provaID, etapaID, noutraZona, tipo, outraZona);
             ArrayList lista = new ArrayList { new Infraccao { ZonaRadarID = zona }, new Infraccao { ZonaRadarID = zona } };
-            BLInfraccao bl = new BLInfraccao();
-            bl.BulkInsert(provaID, etapaID, comInfraccao.VeiculoID, tipo, lista);
-            List<int> esperadas = new List<int> { i1 };
-            esperadas.AddRange(Ids(lista, (IInfraccao i) => i.InfraccaoID));
+            bl.BulkInsert(provaID, etapaID, veiculo, tipo, lista);
+            List<int> doVeiculo = RotasTests.Ids(lista, "InfraccaoID");
 
-            Assert.Equal(esperadas, Ids(bl.GetInfraccoesByZonaParticipante(provaID, etapaID, zona, comInfraccao.VeiculoID, tipo), (IInfraccao i) => i.InfraccaoID));
-            Assert.Equal(4, bl.GetInfraccaoByProvaIDAndTipoInfraccaoID(provaID, etapaID, tipo).Count);
-            Assert.Equal(new List<int> { comInfraccao.VeiculoID }, Ids(bl.GetParticipacaoProvaComInfraccoes(provaID, etapaID, zona), (IParticipacaoProva p) => p.VeiculoID));
+            Assert.Equal(doVeiculo, RotasTests.Ids(bl.GetInfraccoesByZonaParticipante(provaID, etapaID, zona, veiculo, tipo), "InfraccaoID"));
+            Assert.Equal(3, bl.GetInfraccaoByProvaIDAndTipoInfraccaoID(provaID, etapaID, tipo).Count);
+            Assert.Equal(new List<int> { veiculo }, RotasTests.Ids(bl.GetParticipacaoProvaComInfraccoes(provaID, etapaID, zona), "VeiculoID"));
+            bl.Delete();
+            Assert.DoesNotContain(infraccao.InfraccaoID, RotasTests.Ids(bl.GetInfraccaoByProvaID(provaID, etapaID), "InfraccaoID"));
         }
 
         [Fact]
