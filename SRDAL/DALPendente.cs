@@ -1,5 +1,6 @@
 using System;
 using System.Collections;
+using SRODL;
 using SRODL.ClassDefinition.Pendente;
 using SRODL.Interfaces.Pendente;
 
@@ -10,11 +11,6 @@ namespace SRDAL
     /// </summary>
     public class DALPendente : DALBase, IDALPendente
     {
-        private const string FilaVoz = "Voz";
-        private const string FilaDados = "Dados";
-        private const string FilaRotas = "Rotas";
-        private const string FilaGPRS = "GPRS";
-
         public DALPendente(IPendente pendente)
             : base(pendente, typeof(Pendente), "Pendente", "PendenteID")
         {
@@ -22,62 +18,62 @@ namespace SRDAL
 
         public IPendente PopVoz(int provaID)
         {
-            return Pop(provaID, FilaVoz);
+            return Pop(provaID, FilaPendente.Voz);
         }
 
         public IPendente PopDados(int provaID)
         {
-            return Pop(provaID, FilaDados);
+            return Pop(provaID, FilaPendente.Dados);
         }
 
         public IPendente PopRotas(int provaID)
         {
-            return Pop(provaID, FilaRotas);
+            return Pop(provaID, FilaPendente.Rotas);
         }
 
         public IPendente PopGPRS(int provaID)
         {
-            return Pop(provaID, FilaGPRS);
+            return Pop(provaID, FilaPendente.GPRS);
         }
 
         public int CountVoz(int provaID)
         {
-            return Count(provaID, FilaVoz);
+            return Count(provaID, FilaPendente.Voz);
         }
 
         public int CountDados(int provaID)
         {
-            return Count(provaID, FilaDados);
+            return Count(provaID, FilaPendente.Dados);
         }
 
         public int CountRotas(int provaID)
         {
-            return Count(provaID, FilaRotas);
+            return Count(provaID, FilaPendente.Rotas);
         }
 
         public int CountGPRS(int provaID)
         {
-            return Count(provaID, FilaGPRS);
+            return Count(provaID, FilaPendente.GPRS);
         }
 
         public void ClearVoz(int provaID)
         {
-            Clear(provaID, FilaVoz);
+            Clear(provaID, FilaPendente.Voz);
         }
 
         public void ClearDados(int provaID)
         {
-            Clear(provaID, FilaDados);
+            Clear(provaID, FilaPendente.Dados);
         }
 
         public void ClearRotas(int provaID)
         {
-            Clear(provaID, FilaRotas);
+            Clear(provaID, FilaPendente.Rotas);
         }
 
         public void ClearGPRS(int provaID)
         {
-            Clear(provaID, FilaGPRS);
+            Clear(provaID, FilaPendente.GPRS);
         }
 
         public void ClearAll(int provaID)

@@ -395,14 +395,14 @@ CREATE TABLE Infraccao (
 
 -- Part 60 (misc): pending queues, communication log, received alerts, stop incidents.
 
--- One item of a race's pending queue; Fila names the queue (Voz, Dados, Rotas, GPRS).
+-- One item of a race's pending queue; Fila names the queue (SRODL.FilaPendente).
 CREATE TABLE Pendente (
     PendenteID serial PRIMARY KEY,
     ProvaID integer NOT NULL,
     Fila varchar(10) NOT NULL
 );
 
--- Communication log of a race stage; the command type comes from Comando.TipoComandoID.
+-- Communication log of a race stage; the command type comes from Comando.TipoComando.
 CREATE TABLE LogComunicacao (
     LogComunicacaoID serial PRIMARY KEY,
     ProvaID integer NOT NULL,

@@ -4,6 +4,7 @@ using System.Data;
 using System.IO;
 using SRBL.Provas;
 using SRBL.Rotas;
+using SRODL;
 using SRODL.ClassDefinition.Anomalias;
 using SRODL.ClassDefinition.Pendente;
 using SRODL.ClassDefinition.Provas;
@@ -35,7 +36,7 @@ namespace SRBL.Tests
         {
             Pendente pendente = new Pendente();
             pendente.ProvaID = provaID;
-            pendente.Fila = "Voz";
+            pendente.Fila = FilaPendente.Voz;
             new BLPendente(pendente).Insert();
         }
 

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Concurrent;
 using System.Linq;
 using System.Threading.Tasks;
+using SRODL;
 using SRODL.ClassDefinition.Pendente;
 using SRODL.Exceptions.DAL;
 using Xunit;
@@ -35,13 +36,13 @@ namespace SRBL.Tests
         [Fact]
         public void Pendente_InsertUpdateListDelete()
         {
-            Pendente pendente = Novo(Dados.NovaProva().ProvaID, "Voz");
-            Assert.Equal("Voz", NaLista(pendente.PendenteID).Fila);
+            Pendente pendente = Novo(Dados.NovaProva().ProvaID, FilaPendente.Voz);
+            Assert.Equal(FilaPendente.Voz, NaLista(pendente.PendenteID).Fila);
 
-            pendente.Fila = "Dados";
+            pendente.Fila = FilaPendente.Dados;
             BLPendente bl = new BLPendente(pendente);
             bl.Update();
-            Assert.Equal("Dados", NaLista(pendente.PendenteID).Fila);
+            Assert.Equal(FilaPendente.Dados, NaLista(pendente.PendenteID).Fila);
 
             bl.Delete();
             Assert.Null(NaLista(pendente.PendenteID));
@@ -53,7 +54,7 @@ namespace SRBL.Tests
             int provaID = Dados.NovaProva().ProvaID;
             BLPendente bl = new BLPendente();
             Func<int, IPendente>[] pops = new Func<int, IPendente>[] { bl.PopVoz, bl.PopDados, bl.PopRotas, bl.PopGPRS };
-            string[] filas = new string[] { "Voz", "Dados", "Rotas", "GPRS" };
+            string[] filas = new string[] { FilaPendente.Voz, FilaPendente.Dados, FilaPendente.Rotas, FilaPendente.GPRS };
             int[] primeiros = new int[4];
             int[] segundos = new int[4];
             for (int i = 0; i < 4; i++)
@@ -77,7 +78,7 @@ namespace SRBL.Tests
             BLPendente bl = new BLPendente();
             Func<int, int>[] counts = new Func<int, int>[] { bl.CountVoz, bl.CountDados, bl.CountRotas, bl.CountGPRS };
             Action<int>[] clears = new Action<int>[] { bl.ClearVoz, bl.ClearDados, bl.ClearRotas, bl.ClearGPRS };
-            string[] filas = new string[] { "Voz", "Dados", "Rotas", "GPRS" };
+            string[] filas = new string[] { FilaPendente.Voz, FilaPendente.Dados, FilaPendente.Rotas, FilaPendente.GPRS };
             for (int i = 0; i < 4; i++)
             {
                 Novo(provaID, filas[i]);
@@ -92,8 +93,8 @@ namespace SRBL.Tests
                 Assert.Equal(1, counts[i](outraProvaID));
             }
 
-            Novo(provaID, "Voz");
-            Novo(provaID, "GPRS");
+            Novo(provaID, FilaPendente.Voz);
+            Novo(provaID, FilaPendente.GPRS);
             bl.ClearAll(provaID);
             Assert.Equal(0, bl.CountVoz(provaID));
             Assert.Equal(0, bl.CountGPRS(provaID));
@@ -106,7 +107,7 @@ namespace SRBL.Tests
             int provaID = Dados.NovaProva().ProvaID;
             for (int i = 0; i < 20; i++)
             {
-                Novo(provaID, "Dados");
+                Novo(provaID, FilaPendente.Dados);
             }
             ConcurrentBag<int> tirados = new ConcurrentBag<int>();
             Task[] tarefas = new Task[4];
@@ -132,7 +133,7 @@ namespace SRBL.Tests
         public void Pendente_ValidaProvaETraduzErros()
         {
             Pendente pendente = new Pendente();
-            pendente.Fila = "Voz";
+            pendente.Fila = FilaPendente.Voz;
             Assert.Throws<ArgumentNullException>(() => new BLPendente(pendente).Insert());
             pendente.ProvaID = 0;
             Assert.Throws<ArgumentException>(() => new BLPendente(pendente).Insert());
