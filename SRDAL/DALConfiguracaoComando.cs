@@ -23,32 +23,20 @@ namespace SRDAL
         }
 
         /// <summary>
-        /// Inserts the command configuration and then its parameters, which take its list, protocol
-        /// and command IDs, in one transaction; a null list inserts the command configuration alone.
+        /// Inserts the command configuration and then its parameters, in one transaction.
         /// </summary>
         public void SafeInsertWithParameters(List<IConfiguracaoParametro> parameters)
         {
-            IConfiguracaoComando configuracao = (IConfiguracaoComando)entidade;
             EmTransaccao(() =>
             {
                 Insert();
-                if (parameters == null)
-                {
-                    return;
-                }
-                foreach (IConfiguracaoParametro parametro in parameters)
-                {
-                    parametro.ListaID = configuracao.ListaID;
-                    parametro.ProtocoloID = configuracao.ProtocoloID;
-                    parametro.ComandoID = configuracao.ComandoID;
-                    new DALConfiguracaoParametro(parametro).Insert();
-                }
+                InserirParametros(parameters);
             });
         }
 
         /// <summary>
-        /// Updates the command configuration and replaces its parameters with the list (none when
-        /// null), which take its list, protocol and command IDs, in one transaction.
+        /// Updates the command configuration and replaces its parameters with the list, in one
+        /// transaction.
         /// </summary>
         public void SafeUpdateWithParameters(List<IConfiguracaoParametro> parameters)
         {
@@ -57,18 +45,24 @@ namespace SRDAL
             {
                 Update();
                 Executar("DELETE FROM ConfiguracaoParametro WHERE ListaID = $1 AND ProtocoloID = $2 AND ComandoID = $3", configuracao.ListaID, configuracao.ProtocoloID, configuracao.ComandoID);
-                if (parameters == null)
-                {
-                    return;
-                }
-                foreach (IConfiguracaoParametro parametro in parameters)
-                {
-                    parametro.ListaID = configuracao.ListaID;
-                    parametro.ProtocoloID = configuracao.ProtocoloID;
-                    parametro.ComandoID = configuracao.ComandoID;
-                    new DALConfiguracaoParametro(parametro).Insert();
-                }
+                InserirParametros(parameters);
             });
+        }
+
+        /// <summary>
+        /// Inserts the parameters, which take this command configuration's list, protocol and
+        /// command IDs.
+        /// </summary>
+        private void InserirParametros(List<IConfiguracaoParametro> parameters)
+        {
+            IConfiguracaoComando configuracao = (IConfiguracaoComando)entidade;
+            foreach (IConfiguracaoParametro parametro in parameters)
+            {
+                parametro.ListaID = configuracao.ListaID;
+                parametro.ProtocoloID = configuracao.ProtocoloID;
+                parametro.ComandoID = configuracao.ComandoID;
+                new DALConfiguracaoParametro(parametro).Insert();
+            }
         }
     }
 }

@@ -1,5 +1,6 @@
 using System;
 using System.Collections;
+using System.Collections.Generic;
 using SRODL.ClassDefinition.Cartoes;
 using SRODL.Interfaces.Cartoes;
 
@@ -23,6 +24,18 @@ namespace SRDAL.Cartoes
         public ArrayList GetCartaoGrupoByID(int dispositivoID)
         {
             return Lista("SELECT * FROM CartaoGrupo WHERE DispositivoID = $1 ORDER BY GrupoOperadorID", dispositivoID);
+        }
+
+        /// <summary>
+        /// Inserts a device's links to SIM cards, which take its ID.
+        /// </summary>
+        internal static void InserirLigacoes(int dispositivoID, List<ICartaoGrupo> cartoes)
+        {
+            foreach (ICartaoGrupo cartao in cartoes)
+            {
+                cartao.DispositivoID = dispositivoID;
+                new DALCartaoGrupo(cartao).Insert();
+            }
         }
     }
 }

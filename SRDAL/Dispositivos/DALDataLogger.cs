@@ -31,11 +31,7 @@ namespace SRDAL.Dispositivos
             EmTransaccao(() =>
             {
                 Insert();
-                foreach (ICartaoGrupo cartao in cartoes)
-                {
-                    cartao.DispositivoID = ((IDataLogger)entidade).DataLoggerID;
-                    new DALCartaoGrupo(cartao).Insert();
-                }
+                DALCartaoGrupo.InserirLigacoes(((IDataLogger)entidade).DataLoggerID, cartoes);
             });
         }
 

@@ -69,11 +69,7 @@ namespace SRDAL.Dispositivos
             EmTransaccao(() =>
             {
                 Insert();
-                foreach (ICartaoGrupo cartao in cartoes)
-                {
-                    cartao.DispositivoID = ((IModem)entidade).ModemID;
-                    new DALCartaoGrupo(cartao).Insert();
-                }
+                DALCartaoGrupo.InserirLigacoes(((IModem)entidade).ModemID, cartoes);
             });
         }
 

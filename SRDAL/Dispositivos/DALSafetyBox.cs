@@ -31,11 +31,7 @@ namespace SRDAL.Dispositivos
             EmTransaccao(() =>
             {
                 Insert();
-                foreach (ICartaoGrupo cartao in cartoes)
-                {
-                    cartao.DispositivoID = ((ISafetyBox)entidade).SafetyBoxID;
-                    new DALCartaoGrupo(cartao).Insert();
-                }
+                DALCartaoGrupo.InserirLigacoes(((ISafetyBox)entidade).SafetyBoxID, cartoes);
             });
         }
 
@@ -52,11 +48,7 @@ namespace SRDAL.Dispositivos
                 {
                     new DALCartaoGrupo(antigo).Delete();
                 }
-                foreach (ICartaoGrupo cartao in cartoes)
-                {
-                    cartao.DispositivoID = safetyBoxID;
-                    new DALCartaoGrupo(cartao).Insert();
-                }
+                DALCartaoGrupo.InserirLigacoes(safetyBoxID, cartoes);
             });
         }
 

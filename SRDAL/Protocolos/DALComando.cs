@@ -24,7 +24,7 @@ namespace SRDAL.Protocolos
 
         /// <summary>
         /// Inserts the command and then its parameters, which take the new command's and its
-        /// protocol's IDs, in one transaction; a null list inserts the command alone.
+        /// protocol's IDs, in one transaction.
         /// </summary>
         public void InsertWithParameters(List<IParametro> parametros)
         {
@@ -32,10 +32,6 @@ namespace SRDAL.Protocolos
             EmTransaccao(() =>
             {
                 Insert();
-                if (parametros == null)
-                {
-                    return;
-                }
                 foreach (IParametro parametro in parametros)
                 {
                     parametro.ComandoID = comando.ComandoID;
