@@ -4,7 +4,6 @@ using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Reflection;
 using Npgsql;
-using SafetyRally.Logger;
 using SRDAL.ConnectionHelper;
 using SRODL.Exceptions.DAL;
 using SRODL.Exceptions.DAL.Definition;
@@ -26,10 +25,9 @@ namespace SRDAL
         private static readonly ConcurrentDictionary<string, string[]> colunasPorTabela = new ConcurrentDictionary<string, string[]>();
 
         protected readonly object entidade;
-        protected readonly Type tipo;
-        protected readonly string tabela;
-        protected readonly string[] chaves;
-        protected readonly ISRLog log;
+        private readonly Type tipo;
+        private readonly string tabela;
+        private readonly string[] chaves;
 
         /// <param name="entidade">the entity that Insert, Update and Delete write</param>
         /// <param name="tipo">the class that the rows of this table become</param>
@@ -41,7 +39,6 @@ namespace SRDAL
             this.tipo = tipo;
             this.tabela = tabela;
             this.chaves = chaves;
-            this.log = SRLogManager.GetCommonLogger();
         }
 
         #region IDALStructure
@@ -216,7 +213,7 @@ namespace SRDAL
         /// <summary>
         /// The row under the reader as an object of the given class, property by column name.
         /// </summary>
-        protected static object Mapear(Type classe, NpgsqlDataReader linha)
+        private static object Mapear(Type classe, NpgsqlDataReader linha)
         {
             object obj = Activator.CreateInstance(classe);
             for (int i = 0; i < linha.FieldCount; i++)

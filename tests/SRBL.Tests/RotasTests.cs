@@ -286,7 +286,7 @@ namespace SRBL.Tests
             Assert.Equal(T.AddHours(1), lida.Data);
             Assert.Contains(nova.RotaSMSID, Ids(bl.GetAllObjects(), "RotaSMSID"));
             bl.Delete();
-            Assert.Equal(1, bl.GetByProvaEtapaID(provaID, outraEtapaID).Count);
+            Assert.Single(bl.GetByProvaEtapaID(provaID, outraEtapaID));
         }
 
         [Fact]
