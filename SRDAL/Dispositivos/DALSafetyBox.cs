@@ -44,10 +44,7 @@ namespace SRDAL.Dispositivos
             {
                 Update();
                 int safetyBoxID = ((ISafetyBox)entidade).SafetyBoxID;
-                foreach (ICartaoGrupo antigo in new DALCartaoGrupo(null).GetCartaoGrupoByID(safetyBoxID))
-                {
-                    new DALCartaoGrupo(antigo).Delete();
-                }
+                Executar("DELETE FROM CartaoGrupo WHERE DispositivoID = $1", safetyBoxID);
                 DALCartaoGrupo.InserirLigacoes(safetyBoxID, cartoes);
             });
         }
