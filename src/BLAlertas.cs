@@ -31,6 +31,7 @@ namespace SRBL
             set
             {
                 alerta = value;
+                dbObj = new SRDAL.DALAlertas(alerta);
             }
         }
         #endregion
@@ -60,7 +61,7 @@ namespace SRBL
 
         /// <summary>
         /// The alert field is still null here, so this data object has no alert. Use the other
-        /// constructor, or the DAL, for Insert, Update and Delete.
+        /// constructor, or set Alertas, for Insert, Update and Delete.
         /// </summary>
         public BLAlertas()
         {

@@ -31,6 +31,7 @@ namespace SRBL
             set
             {
                 alertaProva = value;
+                dbObj = new SRDAL.DALAlertasProva(alertaProva);
             }
         }
         #endregion

@@ -59,6 +59,7 @@ namespace SRBL
             set
             {
                 this.par = value;
+                this.dbObj = new DALAnomaliaParagem(this.par);
             }
         }
 

@@ -49,8 +49,7 @@ namespace SRBL
         #region IBLConfiguracaoComando Members
 
         /// <summary>
-        /// Setting this property does not rebuild the data access object, which keeps the
-        /// configuration passed to the constructor.
+        /// Setting this property rebuilds the data access object around the new configuration.
         /// </summary>
         public IConfiguracaoComando ConfiguracaoComando
         {
@@ -61,6 +60,7 @@ namespace SRBL
             set
             {
                 this.Conf = value;
+                this.dbObj = new DALConfiguracaoComando(this.Conf);
             }
         }
 

@@ -48,7 +48,7 @@ namespace SRBL
         #region IBLConfiguracaoParametro Members
 
         /// <summary>
-        /// Assigning this property does not rebuild the data access object.
+        /// Assigning this property rebuilds the data access object.
         /// </summary>
         public IConfiguracaoParametro ConfiguracaoParametro
         {
@@ -59,6 +59,7 @@ namespace SRBL
             set
             {
                 this.Conf = value;
+                this.dbObj = new DALConfiguracaoParametro(this.Conf);
             }
         }
 

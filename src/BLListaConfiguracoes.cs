@@ -30,7 +30,7 @@ namespace SRBL
         public IListaConfiguracoes ListaConfiguracoes
         {
             get { return listaConf; }
-            set { listaConf = value; }
+            set { listaConf = value; dbObj = new DALListaConfiguracoes(listaConf); }
         }
 
         /// <summary>
@@ -47,8 +47,6 @@ namespace SRBL
                 log.Info("IListaConfiguracoes Object null");
             listaConf = lst;
 
-            // The ListaConfiguracoes setter only swaps the field. It does not rebind this data
-            // object.
             dbObj = new DALListaConfiguracoes(listaConf);
             if (dbObj == null)
                 log.Error("DALListaConfiguracoes object null");

@@ -20,7 +20,7 @@ namespace SRBL
         public ILogComunicacao LogComunicacao
         {
             get { return this.par; }
-            set { this.par = value; }
+            set { this.par = value; this.dbObj = new SRDAL.Logs.DALLogComunicacao(this.par); }
         }
 
         private Boolean isValid;
@@ -61,7 +61,7 @@ namespace SRBL
         {
             this.log = SRLogManager.GetCommonLogger();
             this.log.Debug("Initializing BLLogComunicacao object");
-            // Here the record is still null; only the overload taking a record wires real data.
+            // Here the record is still null; the overload taking a record, or the setter, wires real data.
             this.dbObj = new SRDAL.Logs.DALLogComunicacao(par);
             if (dbObj == null)
             {

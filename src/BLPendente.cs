@@ -31,6 +31,7 @@ namespace SRBL
             set
             {
                 par = value;
+                dbObj = new SRDAL.DALPendente(this.par);
             }
         }
         #endregion

@@ -34,7 +34,7 @@ namespace SRBL.Cartoes
 		public ICartaoSIM SimCard
 		{
 			get { return card; }
-			set { card = value; }
+			set { card = value; dbObj = new DALCartao(this.card); }
 		}
 
 		/// <summary>

@@ -34,7 +34,7 @@ namespace SRBL.Cartoes
 		public ICartaoGrupo CartaoGrupo
 		{
 			get { return cartaoGrupo; }
-			set { cartaoGrupo = value; }
+			set { cartaoGrupo = value; dbObj = new DALCartaoGrupo(this.cartaoGrupo); }
 		}
 
 		/// <summary>

@@ -34,7 +34,7 @@ namespace SRBL.Cartoes
 		public IEstadoCartaoSIM CardStatus
 		{
 			get { return cardStatus; }
-			set { cardStatus = value; }
+			set { cardStatus = value; dbObj = new DALEstadoCartao(this.cardStatus); }
 		}
 
 		/// <summary>

@@ -35,7 +35,7 @@ namespace SRBL.Cartoes
 		public IGrupoOperador GrupoOperador
 		{
 			get { return grpOperador; }
-			set { grpOperador = value; }
+			set { grpOperador = value; dbObj = new DALGrupoOperador(this.grpOperador); }
 		}
 
 		/// <summary>

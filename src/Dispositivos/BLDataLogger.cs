@@ -36,7 +36,7 @@ namespace SRBL.Dispositivos
         public IDataLogger DataLogger
         {
             get { return this.pDataLogger; }
-            set { this.pDataLogger = value; }
+            set { this.pDataLogger = value; dbObj = new DALDataLogger(this.pDataLogger); }
         }
 
 
@@ -66,8 +66,8 @@ namespace SRBL.Dispositivos
         }
 
         /// <summary>
-        /// Here pDataLogger and dbObj's target stay null. Setting DataLogger afterwards does not
-        /// rebuild dbObj.
+        /// Here pDataLogger and dbObj's target stay null. Setting DataLogger afterwards rebuilds
+        /// dbObj.
         /// </summary>
         public BLDataLogger()
         {

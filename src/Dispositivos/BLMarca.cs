@@ -40,6 +40,7 @@ namespace SRBL.Dispositivos
          set
          {
             pMarca = value;
+            this.dbObj = new DALMarca(pMarca);
          }
       }
       /// <summary>
@@ -66,8 +67,8 @@ namespace SRBL.Dispositivos
       {
          log = SRLogManager.GetCommonLogger();
          log.Debug("Initializing BLMarca");
-         // Bound to a null brand here; only the parameterized constructor gives the data object a
-         // real brand.
+         // Bound to a null brand here; the parameterized constructor or the Marca setter gives the
+         // data object a real brand.
          this.dbObj = new DALMarca(pMarca);
          if(this.dbObj == null)
          {

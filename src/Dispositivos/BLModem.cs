@@ -38,7 +38,7 @@ namespace SRBL.Dispositivos
         public IModem Modem
         {
             get { return this.pModem; }
-            set { this.pModem = value; }
+            set { this.pModem = value; dbObj = new DALModem(this.pModem); }
         }
 
         #region Constructors
@@ -69,7 +69,7 @@ namespace SRBL.Dispositivos
 
         /// <summary>
         /// With this constructor pModem stays null and dbObj is bound to null. Setting Modem later
-        /// does not rebuild dbObj, so only the lookup and list methods fit this path.
+        /// rebuilds dbObj.
         /// </summary>
         public BLModem()
         {

@@ -39,7 +39,7 @@ namespace SRBL.Dispositivos
         public ISafetyBox SafetyBox
         {
             get { return this.psafety; }
-            set { this.psafety = value; }
+            set { this.psafety = value; dbObj = new DALSafetyBox(this.psafety); }
         }
 
         #region Constructors
@@ -69,8 +69,8 @@ namespace SRBL.Dispositivos
         }
 
         /// <summary>
-        /// This constructor leaves psafety and dbObj's target null. Assigning SafetyBox later does
-        /// not rebind dbObj.
+        /// This constructor leaves psafety and dbObj's target null. Assigning SafetyBox later
+        /// rebinds dbObj.
         /// </summary>
         public BLSafetyBox()
         {

@@ -34,7 +34,7 @@ namespace SRBL.Pilotos
         public ICategoria Categoria
         {
             get { return pCategoria; }
-            set { pCategoria = value; }
+            set { pCategoria = value; dbObj = new DALCategoria(pCategoria); }
         }
 
         /// <summary>
@@ -48,7 +48,6 @@ namespace SRBL.Pilotos
                 log.Info("ICategoria null");
             pCategoria = pCat;
 
-            // Setting the Categoria property afterwards does not rebind this data object.
             dbObj = new DALCategoria(pCategoria);
             if (dbObj == null)
                 log.Error("DALCategoria null");

@@ -25,7 +25,7 @@ namespace SRBL.Pilotos {
         
         public IEquipa Equipa {
             get { return this.pEquipa;}
-            set { this.pEquipa = value; }
+            set { this.pEquipa = value; this.dbObj = new SRDAL.Pilotos.DALEquipa(this.pEquipa); }
         }
 
         /// <summary>

@@ -30,7 +30,7 @@ namespace SRBL.Pilotos
         public IMarcaVeiculo MarcaVeiculo
         {
             get { return pMarcaVeiculo; }
-            set { pMarcaVeiculo = value; }
+            set { pMarcaVeiculo = value; dbObj = new DALMarcaVeiculo(pMarcaVeiculo); }
         }
 
         /// <summary>
@@ -47,8 +47,6 @@ namespace SRBL.Pilotos
                 log.Info("IMarcaVeiculo null");
 
             pMarcaVeiculo = pmarcaVeiculo;
-            // The Marca property setter does not rebuild this data object, so dbObj stays bound to
-            // the brand passed here.
             dbObj = new DALMarcaVeiculo(pMarcaVeiculo);
             if (dbObj == null)
                 log.Error("DALMarcaVeiculo null");

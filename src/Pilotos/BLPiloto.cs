@@ -24,7 +24,7 @@ namespace SRBL.Pilotos {
         
         public IPiloto Piloto {
             get { return this.pPiloto;}
-            set { this.pPiloto = value; }
+            set { this.pPiloto = value; this.dbObj = new SRDAL.Pilotos.DALPiloto(this.pPiloto); }
         }
 
         /// <summary>

@@ -33,7 +33,7 @@ namespace SRBL.Pilotos
         public IVeiculo Veiculo
         {
             get { return pVeiculo; }
-            set { pVeiculo = value; }
+            set { pVeiculo = value; dbObj = new DALVeiculo(pVeiculo); }
         }
 
         /// <summary>
@@ -48,8 +48,6 @@ namespace SRBL.Pilotos
                 log.Info("IVeiculo null");
             pVeiculo = pVei;
 
-            // The data object holds the vehicle it was built with. Assigning the Veiculo property
-            // later does not rebind dbObj.
             dbObj = new DALVeiculo(pVeiculo);
             if (dbObj == null)
                 log.Error("DALVeiculo null");
@@ -57,7 +55,7 @@ namespace SRBL.Pilotos
 
         /// <summary>
         /// At this point pVeiculo is still null, so dbObj is bound to no vehicle. Only the lookup
-        /// and listing methods fit this instance unless the other constructor is used.
+        /// and listing methods fit this instance unless the other constructor is used or Veiculo is set.
         /// </summary>
         public BLVeiculo()
         {

@@ -21,9 +21,7 @@ namespace SRBL.Protocolos
         // Comando
         private IComando pComando;
         /// <summary>
-        /// The setter replaces only the business object. The data layer object created in the
-        /// constructor keeps the instance it was given, so the DAL calls keep working on that
-        /// instance.
+        /// The setter also rebuilds the data layer object around the new instance.
         /// </summary>
         public IComando Comando
         {
@@ -36,6 +34,7 @@ namespace SRBL.Protocolos
             set
             {
                 pComando = value;
+                dbObj = new DALComando(pComando);
             }
         }
 
@@ -257,14 +256,14 @@ namespace SRBL.Protocolos
             // empty string gives ArgumentException instead, so callers can tell the two apart.
             if (pComando.Designacao == null)
             {
-                throw new ArgumentNullException("Comando", "Não foi instanciada a property");
+                throw new ArgumentNullException("Designacao", "Não foi instanciada a property");
             }
 
             bool result = (pComando.Designacao.Length > 0);
 
             if (!result)
             {
-                throw new ArgumentException("Preenchimento Necessário!", "Comando");
+                throw new ArgumentException("Preenchimento Necessário!", "Designacao");
             }
 
             return result;

@@ -18,8 +18,7 @@ namespace SRBL.Protocolos
         // Parametro
         private IParametro pParametro;
         /// <summary>
-        /// The setter does not rebind the DAL object, which keeps the instance passed at
-        /// construction.
+        /// The setter rebinds the DAL object to the new instance.
         /// </summary>
         public IParametro Parametro
         {
@@ -32,6 +31,7 @@ namespace SRBL.Protocolos
             set
             {
                 pParametro = value;
+                dbObj = new DALParametro(pParametro);
             }
         }
 

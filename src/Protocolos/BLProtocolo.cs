@@ -58,6 +58,7 @@ namespace SRBL.Protocolos
             set
             {
                 this.pProtocolo = value;
+                dbObj = new DALProtocolo(pProtocolo);
             }
         }
 

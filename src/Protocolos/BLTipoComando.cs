@@ -19,8 +19,7 @@ namespace SRBL.Protocolos
         // TipoComando
         private ITipoComando pTipoComando;
         /// <summary>
-        /// The setter does not rebind the DAL object, which keeps the instance passed at
-        /// construction.
+        /// The setter rebinds the DAL object to the new instance.
         /// </summary>
         public ITipoComando TipoComando
         {
@@ -33,6 +32,7 @@ namespace SRBL.Protocolos
             set
             {
                 pTipoComando = value;
+                dbObj = new DALTipoComando(pTipoComando);
             }
         }
 

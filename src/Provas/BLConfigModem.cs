@@ -24,8 +24,7 @@ namespace SRBL.Provas
 		// Usada para ser vinculada aos valores da classe de persistencia.
 		private IConfigModem pConfigModem;
 		/// <summary>
-		/// The setter does not reach dbObj. Updates keep acting on the entity given at
-		/// construction.
+		/// The setter rebinds dbObj to the new entity.
 		/// </summary>
 		public IConfigModem ConfigModem
 		{
@@ -34,6 +33,7 @@ namespace SRBL.Provas
 			}
 			set {
 				this.pConfigModem = value;
+				this.dbObj = new DALConfigModem(this.pConfigModem);
 			}
 		}
 		#endregion
@@ -68,7 +68,7 @@ namespace SRBL.Provas
 		}
 		/// <summary>
 		/// Builds the logger and error helper first. The data-layer object made here has a null
-		/// entity until the other constructor replaces it.
+		/// entity until the other constructor or the setter replaces it.
 		/// </summary>
 		public BLConfigModem()
 		{

@@ -24,8 +24,7 @@ namespace SRBL.Provas
 		// Usada para ser vinculada aos valores da classe de persistencia.
 		private IConfigSB pConfigSB;
 		/// <summary>
-		/// Changing this reference does not affect dbObj, which stays tied to the constructor
-		/// argument.
+		/// Changing this reference rebinds dbObj to the new entity.
 		/// </summary>
 		public IConfigSB ConfigSB
 		{
@@ -34,6 +33,7 @@ namespace SRBL.Provas
 			}
 			set {
 				this.pConfigSB = value;
+				this.dbObj = new DALConfigSB(this.pConfigSB);
 			}
 		}
 		#endregion

@@ -24,8 +24,7 @@ namespace SRBL.Provas
 		// Usada para ser vinculada aos valores da classe de persistencia.
 		private IConfigSBDetalhe pConfigSBDetalhe;
 		/// <summary>
-		/// The setter leaves dbObj untouched, so Insert, Update and Delete act on the constructor's
-		/// entity.
+		/// The setter rebinds dbObj, so Insert, Update and Delete act on the new entity.
 		/// </summary>
 		public IConfigSBDetalhe ConfigSBDetalhe
 		{
@@ -34,6 +33,7 @@ namespace SRBL.Provas
 			}
 			set {
 				this.pConfigSBDetalhe = value;
+				this.dbObj = new DALConfigSBDetalhe(this.pConfigSBDetalhe);
 			}
 		}
 		#endregion
@@ -68,7 +68,7 @@ namespace SRBL.Provas
 		}
 		/// <summary>
 		/// Sets up the logger, the data layer and the error helper. The data layer starts bound to
-		/// a null entity until the other constructor rebinds it.
+		/// a null entity until the other constructor or the setter rebinds it.
 		/// </summary>
 		public BLConfigSBDetalhe()
 		{

@@ -44,6 +44,7 @@ namespace SRBL.Provas
 			set 
 			{
 				pEstadoEtapaProva = value;
+				dbObj=new SRDAL.Provas.DALEstadoEtapaProva(pEstadoEtapaProva);
 			}
 		}
 

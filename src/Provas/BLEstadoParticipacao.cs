@@ -44,6 +44,7 @@ namespace SRBL.Provas
 			set 
 			{
 				pEstadoParticipacao = value;
+				dbObj=new SRDAL.Provas.DALEstadoParticipacao(pEstadoParticipacao);
 			}
 		}
 

@@ -25,7 +25,7 @@ namespace SRBL.Provas
         public IEtapa Etapa
         {
             get { return pEtapa; }
-            set { pEtapa = value; }
+            set { pEtapa = value; this.dbObj = new DALEtapa(pEtapa); }
         }
         private IEtapa pEtapa;
         private Boolean isValid;

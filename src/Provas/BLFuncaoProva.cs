@@ -24,8 +24,7 @@ namespace SRBL.Provas
 		// Usada para ser vinculada aos valores da classe de persistencia.
 		private IFuncaoProva pFuncaoProva;
 		/// <summary>
-		/// Assigning here does not rebind dbObj. Persistence keeps using the entity passed to the
-		/// constructor.
+		/// Assigning here rebinds dbObj to the new entity.
 		/// </summary>
 		public IFuncaoProva FuncaoProva
 		{
@@ -34,6 +33,7 @@ namespace SRBL.Provas
 			}
 			set {
 				this.pFuncaoProva = value;
+				this.dbObj = new DALFuncaoProva(this.pFuncaoProva);
 			}
 		}
 		#endregion

@@ -27,7 +27,7 @@ namespace SRBL.Provas
         public IIndicativo Indicativo
         {
             get { return pIndicativo; }
-            set { pIndicativo = value; }
+            set { pIndicativo = value; this.dbObj = new DALIndicativo(pIndicativo); }
         }
         private IIndicativo pIndicativo;
         private Boolean isValid;

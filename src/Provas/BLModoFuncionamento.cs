@@ -24,8 +24,7 @@ namespace SRBL.Provas
 		// Usada para ser vinculada aos valores da classe de persistencia.
 		private IModoFuncionamento pModoFuncionamento;
 		/// <summary>
-		/// The setter changes only the BL reference. dbObj stays bound to whatever entity it was
-		/// given in the constructor.
+		/// The setter rebinds dbObj to the new entity.
 		/// </summary>
 		public IModoFuncionamento ModoFuncionamento
 		{
@@ -34,6 +33,7 @@ namespace SRBL.Provas
 			}
 			set {
 				this.pModoFuncionamento = value;
+				this.dbObj = new DALModoFuncionamento(this.pModoFuncionamento);
 			}
 		}
 		#endregion

@@ -26,7 +26,7 @@ namespace SRBL.Provas
         public IOrganizador Organizador
         {
             get { return pOrganizador; }
-            set { pOrganizador = value; }
+            set { pOrganizador = value; this.dbObj = new DALOrganizador(pOrganizador); }
         }
         private IOrganizador pOrganizador;
         private Boolean isValid;

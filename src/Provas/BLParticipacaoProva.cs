@@ -44,6 +44,7 @@ namespace SRBL.Provas
 			set 
 			{
 				pParticipacao  = value;
+				dbObj=new SRDAL.Provas.DALParticipacoesProva(pParticipacao);
 			}
 		}
 

@@ -44,6 +44,7 @@ namespace SRBL.Provas
 			set 
 			{
 				pProva = value;
+				dbObj=new SRDAL.Provas.DALProva(pProva);
 			}
 		}
 

@@ -25,7 +25,7 @@ namespace SRBL.Recibos {
         
         public IBanco Banco {
             get { return this.banc;}
-            set { this.banc = value; }
+            set { this.banc = value; this.dbObj = new SRDAL.Recibos.DALBanco(this.banc); }
         }
 
         /// <summary>

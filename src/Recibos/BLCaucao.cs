@@ -24,7 +24,7 @@ namespace SRBL.Recibos {
         
         public ICaucao Caucao {
             get { return this.cauc;}
-            set { this.cauc = value; }
+            set { this.cauc = value; this.dbObj = new SRDAL.Recibos.DALCaucao(this.cauc); }
         }
 
         /// <summary>

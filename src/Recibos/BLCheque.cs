@@ -25,7 +25,7 @@ namespace SRBL.Recibos {
         
         public ICheque Cheque {
             get { return this.cheq;}
-            set { this.cheq = value; }
+            set { this.cheq = value; this.dbObj = new SRDAL.Recibos.DALCheque(this.cheq); }
         }
 
         /// <summary>

@@ -47,11 +47,10 @@ namespace SRBL.RecursosHumanos
                 return pContacto;
             }
 
-            // Changes only this field. dbObj keeps the object it was constructed with, so
-            // assigning a new contact here does not retarget Insert, Update or Delete.
             set
             {
                 pContacto = value;
+                dbObj = new DALContacto(pContacto);
             }
         }
 

@@ -18,8 +18,7 @@ namespace SRBL.RecursosHumanos
         // Funcao
         private IFuncao pFuncao;
         /// <summary>
-        /// The setter does not rebind the DAL object, which keeps the instance passed at
-        /// construction.
+        /// The setter rebinds the DAL object to the new instance.
         /// </summary>
         public IFuncao Funcao
         {
@@ -32,6 +31,7 @@ namespace SRBL.RecursosHumanos
             set
             {
                 pFuncao = value;
+                dbObj = new DALFuncao(pFuncao);
             }
         }
 

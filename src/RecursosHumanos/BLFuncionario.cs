@@ -47,10 +47,10 @@ namespace SRBL.RecursosHumanos
                 return pFuncionario;
             }
 
-            // Only this field changes. dbObj stays bound to the employee given at construction.
             set
             {
                 pFuncionario = value;
+                dbObj = new DALFuncionario(pFuncionario);
             }
         }
 

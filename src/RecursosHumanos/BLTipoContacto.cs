@@ -49,11 +49,10 @@ namespace SRBL.RecursosHumanos
                 return pTipoContacto;
             }
 
-            // Assigning here leaves dbObj bound to the original object, so later persistence calls
-            // do not see the new value.
             set
             {
                 pTipoContacto = value;
+                dbObj = new DALTipoContacto(pTipoContacto);
             }
         }
 

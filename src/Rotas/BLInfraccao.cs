@@ -56,7 +56,7 @@ namespace SRBL.Rotas
 
       /// <summary>
       /// When this runs alone, the data object is built while the infringement field is still null,
-      /// and assigning Infraccao later does not rebuild it.
+      /// until assigning Infraccao rebuilds it.
       /// </summary>
       public BLInfraccao()
       {
@@ -82,9 +82,8 @@ namespace SRBL.Rotas
          }
          set
          {
-            // Only the field changes here; the data object keeps whatever instance it was built
-            // with.
             pInfraccao = value;
+            this.dbObj = new DALInfraccao(pInfraccao);
          }
       }
       public bool IsValid

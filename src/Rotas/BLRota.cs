@@ -31,6 +31,7 @@ namespace SRBL.Rotas
 			set
 			{
 				this.pRota = value;
+				this.dbObj = new SRDAL.Rotas.DALRota(this.pRota);
 			}
 		}
 
@@ -62,8 +63,7 @@ namespace SRBL.Rotas
             if (pRot == null) log.Info("IRota null");
 			this.pRota = pRot;
 			// This replaces the DAL object built by this() with one bound to pRot. The Rota setter
-			// does not rebuild it, so setting Rota later leaves dbObj pointing at the
-			// constructor's value.
+			// rebuilds it in the same way.
 			this.dbObj = new SRDAL.Rotas.DALRota(this.pRota);
             // A constructor call never returns null, so this check cannot fire.
             if (dbObj == null) log.Error("DALRota null");            
@@ -75,7 +75,7 @@ namespace SRBL.Rotas
             log.Debug("Initializing BLROta");
 
             // pRota is still null here, so this DAL object is bound to no route until a
-            // constructor that takes one rebuilds it.
+            // constructor that takes one, or the Rota setter, rebuilds it.
             this.dbObj = new SRDAL.Rotas.DALRota(this.pRota);
             if (dbObj == null) log.Error("DALRota null");
 

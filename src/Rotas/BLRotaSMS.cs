@@ -57,7 +57,7 @@ namespace SRBL.Rotas
 
             log.Debug("Initializing BLROtaSMS");
             // pRota is still null here. When the other constructor is used, this dbObj is replaced
-            // straight away; otherwise the data layer works with no route object.
+            // straight away; otherwise the data layer works with no route object until Rota is set.
             dbObj = new DALRotaSMS(pRota);
             if (dbObj == null)
             {
@@ -71,9 +71,7 @@ namespace SRBL.Rotas
         public IRotaSMS Rota
         {
             get { return pRota; }
-            // Setting Rota does not rebuild dbObj, so the data layer keeps the object given at
-            // construction.
-            set { pRota = value; }
+            set { pRota = value; dbObj = new DALRotaSMS(pRota); }
         }
         public bool IsValid
         {
@@ -285,9 +283,7 @@ namespace SRBL.Rotas
         public IMarco Marco
         {
             get { return pMarco; }
-            // Setting Marco does not rebuild dbObj, so the data layer keeps the checkpoint given
-            // at construction.
-            set { pMarco = value; }
+            set { pMarco = value; dbObj = new DALMarco(pMarco); }
         }
         public bool IsValid
         {
@@ -517,9 +513,7 @@ namespace SRBL.Rotas
         public IGrupoImagem GrupoImagem
         {
             get { return pGrupoImagem; }
-            // Setting GrupoImagem does not rebuild dbObj, so the data layer keeps the group given
-            // at construction.
-            set { pGrupoImagem = value; }
+            set { pGrupoImagem = value; dbObj = new DALGrupoImagem(pGrupoImagem); }
         }
         public bool IsValid
         {
@@ -700,9 +694,7 @@ namespace SRBL.Rotas
         public IRotaSMS Rota
         {
             get { return pRota; }
-            // Setting Rota does not rebuild dbObj, so the data layer keeps the route given at
-            // construction.
-            set { pRota = value; }
+            set { pRota = value; dbObj = new DALRotaSMSSimul(pRota); }
         }
         public bool IsValid
         {

@@ -78,8 +78,8 @@ namespace SRBL.Rotas
          }
          set
          {
-            // Assigning here does not rebind the data object built in the constructor.
             pTipoInfraccao = value;
+            this.dbObj = new DALTipoInfraccao(pTipoInfraccao);
          }
       }
       public bool IsValid

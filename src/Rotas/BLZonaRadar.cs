@@ -56,7 +56,7 @@ namespace SRBL.Rotas
       {
          log = SRLogManager.GetCommonLogger();
          log.Debug("Initializing BLZonaRadar");
-         // Objects made with this constructor keep a data object tied to a null zone even after
+         // Objects made with this constructor keep a data object tied to a null zone until
          // ZonaRadar is set.
          this.dbObj = new DALZonaRadar(pObj);
          if(this.dbObj == null)
@@ -76,9 +76,8 @@ namespace SRBL.Rotas
          }
          set
          {
-            // Changes only the business-side reference; the data object stays bound to the
-            // constructor's zone.
             pObj = value;
+            this.dbObj = new DALZonaRadar(pObj);
          }
       }
       public bool IsValid

@@ -32,7 +32,7 @@ namespace SRBL.Tests
             Assert.False(Contem(bl.GetAnomaliaParagemByProvaID(provaID, outraEtapaID), anomalia.AnomaliaParagemID));
 
             anomalia.EtapaID = outraEtapaID;
-            bl.Update();
+            new BLAnomaliaParagem { AnomaliaParagem = anomalia }.Update();
             Assert.True(Contem(bl.GetAnomaliaParagemByProvaID(provaID, outraEtapaID), anomalia.AnomaliaParagemID));
             Assert.False(Contem(bl.GetAnomaliaParagemByProvaID(provaID, etapaID), anomalia.AnomaliaParagemID));
             Assert.True(Contem(bl.GetAllObjects(), anomalia.AnomaliaParagemID));

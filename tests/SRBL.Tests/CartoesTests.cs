@@ -65,7 +65,7 @@ namespace SRBL.Tests
             Assert.Equal(estado.Status, bl.GetEstadoCartaoByID(estado.EstadoCartaoSIMID).Status);
 
             estado.Observacoes = "Suspenso";
-            bl.Update();
+            new BLEstadoCartao { CardStatus = estado }.Update();
             Assert.Equal("Suspenso", bl.GetEstadoCartaoByID(estado.EstadoCartaoSIMID).Observacoes);
             Assert.Contains(bl.GetAllObjects().Cast<IEstadoCartaoSIM>(), e => e.EstadoCartaoSIMID == estado.EstadoCartaoSIMID);
 
@@ -81,7 +81,7 @@ namespace SRBL.Tests
             Assert.Equal(grupo.Description, bl.GetGrupoOperadorByID(grupo.GrupoOperadorID).Description);
 
             grupo.Smsc = "+351936210000";
-            bl.Update();
+            new BLGrupoOperador { GrupoOperador = grupo }.Update();
             Assert.Equal("+351936210000", bl.GetGrupoOperadorByID(grupo.GrupoOperadorID).Smsc);
             Assert.Contains(bl.GetAllObjects().Cast<IGrupoOperador>(), g => g.GrupoOperadorID == grupo.GrupoOperadorID);
 
@@ -100,7 +100,7 @@ namespace SRBL.Tests
 
             cartao.HasPin = true;
             cartao.Pin = "4321";
-            bl.Update();
+            new BLCartao { SimCard = cartao }.Update();
             Assert.Equal("4321", bl.GetCartaoByID(cartao.CartaoSIMID).Pin);
             Assert.Contains(bl.GetAllObjects().Cast<ICartaoSIM>(), c => c.CartaoSIMID == cartao.CartaoSIMID);
 
@@ -118,7 +118,7 @@ namespace SRBL.Tests
             Assert.Equal(ligacao.CartaoSIMID, bl.GetCartaoGrupoByIDAndGrupo(ligacao.DispositivoID, ligacao.GrupoOperadorID).CartaoSIMID);
 
             ligacao.CartaoSIMID = NovoCartao().CartaoSIMID;
-            bl.Update();
+            new BLCartaoGrupo { CartaoGrupo = ligacao }.Update();
             ICartaoGrupo lida = Assert.Single(bl.GetCartaoGrupoByID(ligacao.DispositivoID).Cast<ICartaoGrupo>());
             Assert.Equal(ligacao.CartaoSIMID, lida.CartaoSIMID);
             Assert.Contains(bl.GetAllObjects().Cast<ICartaoGrupo>(), l => l.DispositivoID == ligacao.DispositivoID);

@@ -87,7 +87,7 @@ namespace SRBL.Tests
             Assert.NotNull(bl.GetAlertasByID(protocoloID, "SOS"));
             Assert.Null(bl.GetAlertasByID(protocoloID, "OK"));
 
-            bl.Update();
+            new BLAlertas { Alertas = alerta }.Update();
             Assert.Contains(protocoloID, ProtocolosTests.IDs(bl.GetAllObjects(), a => ((IAlertas)a).ProtocoloID));
             Alertas outro = new Alertas();
             outro.ProtocoloID = ProtocolosTests.NovoProtocolo().ProtocoloID;
@@ -112,7 +112,7 @@ namespace SRBL.Tests
             bl.Insert();
             Assert.NotNull(bl.GetAlertasProvaByID(provaID, veiculoID, "SOS"));
 
-            bl.Update();
+            new BLAlertasProva { AlertasProva = alerta }.Update();
             Assert.Contains(provaID, ProtocolosTests.IDs(bl.GetAllObjects(), a => ((IAlertasProva)a).ProvaID));
             AlertasProva outro = new AlertasProva();
             outro.ProvaID = provaID;
@@ -136,7 +136,7 @@ namespace SRBL.Tests
             Assert.Null(bl.GetListaConfiguracoesByID(lista.ListaID, ProtocolosTests.NovoProtocolo().ProtocoloID));
 
             lista.GrupoOperadorID = NovoGrupo();
-            bl.Update();
+            new BLListaConfiguracoes { ListaConfiguracoes = lista }.Update();
             Assert.Equal(lista.GrupoOperadorID, bl.GetListaConfiguracoesByID(lista.ListaID, protocoloID).GrupoOperadorID);
             Assert.Contains(lista.ListaID, ProtocolosTests.IDs(bl.GetAllObjects(), l => ((IListaConfiguracoes)l).ListaID));
 
@@ -164,7 +164,7 @@ namespace SRBL.Tests
             ConfiguracaoComando configuracao = NovaConfiguracao();
             BLConfiguracaoComando bl = new BLConfiguracaoComando(configuracao);
             bl.Insert();
-            bl.Update();
+            new BLConfiguracaoComando { ConfiguracaoComando = configuracao }.Update();
             Assert.Equal(new List<int> { configuracao.ComandoID }, ProtocolosTests.IDs(bl.GetConfiguracaoComandoByConfigID(configuracao.ListaID, configuracao.ProtocoloID), c => ((IConfiguracaoComando)c).ComandoID));
             Assert.Contains(configuracao.ComandoID, ProtocolosTests.IDs(bl.GetAllObjects(), c => ((IConfiguracaoComando)c).ComandoID));
 
@@ -183,7 +183,7 @@ namespace SRBL.Tests
             valor.ComandoID = configuracao.ComandoID;
             BLConfiguracaoParametro bl = new BLConfiguracaoParametro(valor);
             bl.Insert();
-            bl.Update();
+            new BLConfiguracaoParametro { ConfiguracaoParametro = valor }.Update();
             Assert.NotNull(bl.GetConfiguracaoParametroByID(valor.ListaID, valor.ComandoID, valor.ProtocoloID, valor.ParametroID));
             Assert.Equal(new List<int> { valor.ParametroID }, Parametros(configuracao));
             Assert.Contains(valor.ParametroID, ProtocolosTests.IDs(bl.GetAllObjects(), p => ((IConfiguracaoParametro)p).ParametroID));

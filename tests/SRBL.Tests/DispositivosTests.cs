@@ -107,7 +107,7 @@ namespace SRBL.Tests
             Assert.Equal(marca.MarcaValue, bl.GetMarcaByID(marca.MarcaID).MarcaValue);
 
             marca.MarcaValue = Dados.Unico("Siemens ");
-            bl.Update();
+            new BLMarca { Marca = marca }.Update();
             Assert.Equal(marca.MarcaValue, bl.GetMarcaByID(marca.MarcaID).MarcaValue);
             Assert.Contains(bl.GetAllObjects().Cast<IMarca>(), m => m.MarcaID == marca.MarcaID);
 
@@ -140,7 +140,7 @@ namespace SRBL.Tests
             Assert.Equal(modem.IMEI, bl.GetModemByID(modem.ModemID).IMEI);
 
             modem.Handler = 2;
-            bl.Update();
+            new BLModem { Modem = modem }.Update();
             Assert.Equal(2, bl.GetModemByIMEI(modem.IMEI).Handler);
             Assert.Contains(bl.GetAllObjects().Cast<IModem>(), m => m.ModemID == modem.ModemID);
 
@@ -251,7 +251,7 @@ namespace SRBL.Tests
             Assert.Equal(safetyBox.UnitID, bl.GetSafetyBoxByID(safetyBox.SafetyBoxID).UnitID);
 
             safetyBox.ApagarPosicoes = true;
-            bl.Update();
+            new BLSafetyBox { SafetyBox = safetyBox }.Update();
             Assert.True(bl.GetSafetyBoxByID(safetyBox.SafetyBoxID).ApagarPosicoes);
             Assert.Contains(bl.GetAllObjects().Cast<ISafetyBox>(), s => s.SafetyBoxID == safetyBox.SafetyBoxID);
 
@@ -299,7 +299,7 @@ namespace SRBL.Tests
             Assert.Equal(dataLogger.Designacao, bl.GetDataLoggerByID(dataLogger.DataLoggerID).Designacao);
 
             dataLogger.Designacao = Dados.Unico("DL ");
-            bl.Update();
+            new BLDataLogger { DataLogger = dataLogger }.Update();
             Assert.Equal(dataLogger.Designacao, bl.GetDataLoggerByID(dataLogger.DataLoggerID).Designacao);
             Assert.True(TemDesignacao(bl.GetAllObjects(), dataLogger.Designacao));
 

@@ -42,7 +42,7 @@ namespace SRBL.Tests
             bl.Insert();
             Assert.Equal(tipo.TipoInfraccaoID, bl.GetTipoInfraccaoByID(tipo.TipoInfraccaoID).TipoInfraccaoID);
             Assert.Contains(tipo.TipoInfraccaoID, RotasTests.Ids(bl.GetAllObjects(), "TipoInfraccaoID"));
-            bl.Delete();
+            new BLTipoInfraccao { TipoInfraccao = tipo }.Delete();
             Assert.Null(bl.GetTipoInfraccaoByID(tipo.TipoInfraccaoID));
         }
 
@@ -55,7 +55,7 @@ namespace SRBL.Tests
             BLZonaRadar bl = new BLZonaRadar(zona);
             bl.Insert();
             zona.PosicaoFinal = 5;
-            bl.Update();
+            new BLZonaRadar { ZonaRadar = zona }.Update();
             Assert.Contains(zona.ZonaRadarID, RotasTests.Ids(bl.GetAllObjects(), "ZonaRadarID"));
             ArrayList lista = new ArrayList { new ZonaRadar { PosicaoInicial = 10, PosicaoFinal = 20 } };
             bl.BulkInsert(provaID, etapaID, lista);
@@ -83,7 +83,7 @@ namespace SRBL.Tests
             Infraccao infraccao = NovaInfraccao(provaID, etapaID, veiculo, NovoTipo(), outraZona);
             BLInfraccao bl = new BLInfraccao(infraccao);
             infraccao.ZonaRadarID = zona;
-            bl.Update();
+            new BLInfraccao { Infraccao = infraccao }.Update();
             Assert.Equal(zona, ((IInfraccao)bl.GetInfraccaoByProvaID(provaID, etapaID)[0]).ZonaRadarID);
             Assert.Contains(infraccao.InfraccaoID, RotasTests.Ids(bl.GetAllObjects(), "InfraccaoID"));
             NovaInfraccao(provaID, etapaID, noutraZona, tipo, outraZona);

@@ -64,7 +64,7 @@ namespace SRBL.Tests
 
             registo.Sucesso = true;
             BLLogComunicacao bl = new BLLogComunicacao(registo);
-            bl.Update();
+            new BLLogComunicacao { LogComunicacao = registo }.Update();
             Assert.True(NaLista(registo.LogComunicacaoID).Sucesso);
 
             bl.Delete();

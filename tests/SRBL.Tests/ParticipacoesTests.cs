@@ -31,7 +31,7 @@ namespace SRBL.Tests
             estado.Estado = Dados.Unico("Estado ");
             new BLEstadoParticipacao(estado).Insert();
             participacao.EstadoParticipacaoID = estado.EstadoParticipacaoID;
-            bl.Update();
+            new BLParticipacaoProva { ParticipacaoProva = participacao }.Update();
             ArrayList noEstado = bl.GetParticipacaoProvaByEstadoParticipacao(participacao.ProvaID, (EstadoParticipacaoEnum)estado.EstadoParticipacaoID);
             Assert.Equal(participacao.VeiculoID, Assert.Single(noEstado.Cast<ParticipacaoProva>()).VeiculoID);
             Assert.Contains(bl.GetParticipacaoProvaByProvaID(participacao.ProvaID).Cast<ParticipacaoProva>(), p => p.VeiculoID == participacao.VeiculoID);
@@ -126,7 +126,7 @@ namespace SRBL.Tests
             Assert.Null(bl.GetConfigModemByModemID(config.ProvaID, config.ModemID));
             Assert.Equal(novo.ModemID, Assert.Single(bl.GetConfigModemByProvaID(config.ProvaID).Cast<ConfigModem>()).ModemID);
 
-            new BLConfigModem(novo).Delete();
+            new BLConfigModem { ConfigModem = novo }.Delete();
             Assert.Null(bl.GetConfigModemByModemID(novo.ProvaID, novo.ModemID));
         }
 

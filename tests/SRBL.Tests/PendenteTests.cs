@@ -41,7 +41,7 @@ namespace SRBL.Tests
 
             pendente.Fila = FilaPendente.Dados;
             BLPendente bl = new BLPendente(pendente);
-            bl.Update();
+            new BLPendente { Pendente = pendente }.Update();
             Assert.Equal(FilaPendente.Dados, NaLista(pendente.PendenteID).Fila);
 
             bl.Delete();

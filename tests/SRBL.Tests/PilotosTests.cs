@@ -24,7 +24,7 @@ namespace SRBL.Tests
             Assert.Equal(equipa.Nome, bl.GetEquipaByID(equipa.EquipaID).Nome);
 
             equipa.Empresa = "Outra";
-            bl.Update();
+            new BLEquipa { Equipa = equipa }.Update();
             Assert.Equal("Outra", bl.GetEquipaByID(equipa.EquipaID).Empresa);
             Assert.Contains(bl.GetAllObjects().Cast<Equipa>(), e => e.EquipaID == equipa.EquipaID);
 
@@ -42,7 +42,7 @@ namespace SRBL.Tests
             Assert.Equal(categoria.Descricao, bl.GetCategoriaByID(categoria.CategoriaID).Descricao);
 
             categoria.Descricao = Dados.Unico("Nova ");
-            bl.Update();
+            new BLCategoria { Categoria = categoria }.Update();
             Assert.Equal(categoria.Descricao, bl.GetCategoriaByID(categoria.CategoriaID).Descricao);
             Assert.Contains(bl.GetAllObjects().Cast<Categoria>(), c => c.CategoriaID == categoria.CategoriaID);
 
@@ -60,7 +60,7 @@ namespace SRBL.Tests
             Assert.Equal(marca.MarcaValue, bl.GetMarcaVeiculoByID(marca.MarcaVeiculoID).MarcaValue);
 
             marca.MarcaValue = Dados.Unico("Nova ");
-            bl.Update();
+            new BLMarcaVeiculo { MarcaVeiculo = marca }.Update();
             Assert.Equal(marca.MarcaValue, bl.GetMarcaVeiculoByID(marca.MarcaVeiculoID).MarcaValue);
             Assert.Contains(bl.GetAllObjects().Cast<MarcaVeiculo>(), m => m.MarcaVeiculoID == marca.MarcaVeiculoID);
 
@@ -77,7 +77,7 @@ namespace SRBL.Tests
             Assert.Equal(veiculo.Marca, bl.GetVeiculoByID(veiculo.VeiculoID).Marca);
 
             veiculo.Categoria = outro.Categoria;
-            bl.Update();
+            new BLVeiculo { Veiculo = veiculo }.Update();
             Assert.Equal(outro.Categoria, bl.GetVeiculoByID(veiculo.VeiculoID).Categoria);
             Assert.Contains(bl.GetAllObjects().Cast<Veiculo>(), v => v.VeiculoID == veiculo.VeiculoID);
 
@@ -93,7 +93,7 @@ namespace SRBL.Tests
             Assert.Equal(piloto.Nome, bl.GetPilotoByID(piloto.PilotoID).Nome);
 
             piloto.Nome = Dados.Unico("Novo ");
-            bl.Update();
+            new BLPiloto { Piloto = piloto }.Update();
             Assert.Equal(piloto.Nome, bl.GetPilotoByID(piloto.PilotoID).Nome);
             Assert.Contains(bl.GetAllObjects().Cast<Piloto>(), p => p.PilotoID == piloto.PilotoID);
 

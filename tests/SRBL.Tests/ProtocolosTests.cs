@@ -69,7 +69,7 @@ namespace SRBL.Tests
             Assert.Equal(protocolo.Designacao, bl.GetProtocoloByID(protocolo.ProtocoloID).Designacao);
 
             protocolo.Handler = 7;
-            bl.Update();
+            new BLProtocolo { Protocolo = protocolo }.Update();
             Assert.Equal(7, bl.GetProtocoloByID(protocolo.ProtocoloID).Handler);
             Assert.Contains(protocolo.ProtocoloID, IDs(bl.GetAllObjects(), p => ((IProtocolo)p).ProtocoloID));
 
@@ -85,7 +85,7 @@ namespace SRBL.Tests
             Assert.Equal(tipo.Designacao, bl.GetTipoComandoByID(tipo.TipoComandoID).Designacao);
 
             tipo.Designacao = Dados.Unico("Outro tipo ");
-            bl.Update();
+            new BLTipoComando { TipoComando = tipo }.Update();
             Assert.Equal(tipo.Designacao, bl.GetTipoComandoByID((TipoComandoEnum)tipo.TipoComandoID).Designacao);
             Assert.Contains(tipo.TipoComandoID, IDs(bl.GetAllObjects(), t => ((ITipoComando)t).TipoComandoID));
 
@@ -104,7 +104,7 @@ namespace SRBL.Tests
             Assert.Null(bl.GetComandoByID(comando.ComandoID, NovoProtocolo().ProtocoloID));
 
             comando.CommandSTR = "AT+Y";
-            bl.Update();
+            new BLComando { Comando = comando }.Update();
             Assert.Equal("AT+Y", bl.GetComandoByID(comando.ComandoID, protocolo.ProtocoloID).CommandSTR);
             Assert.Contains(comando.ComandoID, IDs(bl.GetAllObjects(), c => ((IComando)c).ComandoID));
 
@@ -141,7 +141,7 @@ namespace SRBL.Tests
             Assert.Equal("Velocidade", bl.GetParametroByID(comando.ProtocoloID, comando.ComandoID, parametro.ParametroID).Nome);
 
             parametro.TipoDados = 3;
-            bl.Update();
+            new BLParametro { Parametro = parametro }.Update();
             Assert.Equal(3, bl.GetParametroByID(comando.ProtocoloID, comando.ComandoID, parametro.ParametroID).TipoDados);
             Assert.Contains(parametro.ParametroID, IDs(bl.GetAllObjects(), p => ((IParametro)p).ParametroID));
 

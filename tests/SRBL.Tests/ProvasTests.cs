@@ -24,7 +24,7 @@ namespace SRBL.Tests
             Assert.Equal(prova.Nome, bl.GetProvaByID(prova.ProvaID).Nome);
 
             prova.Localizacao = "Porto";
-            bl.Update();
+            new BLProva { Prova = prova }.Update();
             Assert.Contains(bl.GetAllObjects().Cast<Prova>(), p => p.ProvaID == prova.ProvaID && p.Localizacao == "Porto");
 
             bl.Delete();
@@ -94,7 +94,7 @@ namespace SRBL.Tests
             Assert.Null(bl.GetEtapaByID(Dados.NovaProva().ProvaID, etapa.EtapaID));
 
             etapa.Nome = Dados.Unico("Etapa ");
-            bl.Update();
+            new BLEtapa { Etapa = etapa }.Update();
             Assert.Contains(bl.GetAllObjects().Cast<Etapa>(), e => e.EtapaID == etapa.EtapaID && e.Nome == etapa.Nome);
 
             bl.Delete();
@@ -149,7 +149,7 @@ namespace SRBL.Tests
             Assert.Equal("Em curso", bl.GetEstadoEtapaProvaByID(EstadoEtapaProvaEnum.EmCurso).Estado);
 
             estado.Estado = Dados.Unico("Estado ");
-            bl.Update();
+            new BLEstadoEtapaProva { EstadoEtapaProva = estado }.Update();
             Assert.Contains(bl.GetAllObjects().Cast<EstadoEtapaProva>(), e => e.EstadoEtapaProvaID == estado.EstadoEtapaProvaID && e.Estado == estado.Estado);
 
             bl.Delete();
@@ -166,7 +166,7 @@ namespace SRBL.Tests
             Assert.Equal(estado.Estado, bl.GetEstadoParticipacaoByID(estado.EstadoParticipacaoID).Estado);
 
             estado.Estado = Dados.Unico("Estado ");
-            bl.Update();
+            new BLEstadoParticipacao { EstadoParticipacao = estado }.Update();
             Assert.Equal(estado.Estado, bl.GetEstadoParticipacaoByID((EstadoParticipacaoEnum)estado.EstadoParticipacaoID).Estado);
             Assert.Contains(bl.GetAllObjects().Cast<EstadoParticipacao>(), e => e.EstadoParticipacaoID == estado.EstadoParticipacaoID);
 
@@ -184,7 +184,7 @@ namespace SRBL.Tests
             Assert.Equal(modo.Modo, bl.GetModoFuncionamentoByID(modo.ModoFuncionamentoID).Modo);
 
             modo.Modo = Dados.Unico("Modo ");
-            bl.Update();
+            new BLModoFuncionamento { ModoFuncionamento = modo }.Update();
             Assert.Equal(modo.Modo, bl.GetModoFuncionamentoByID((ModoFuncionamentoEnum)modo.ModoFuncionamentoID).Modo);
             Assert.Contains(bl.GetAllObjects().Cast<ModoFuncionamento>(), m => m.ModoFuncionamentoID == modo.ModoFuncionamentoID);
 
@@ -202,7 +202,7 @@ namespace SRBL.Tests
             Assert.Equal(organizador.Nome, bl.GetOrganizadorByID(organizador.OrganizadorID).Nome);
 
             organizador.Nome = Dados.Unico("Organizador ");
-            bl.Update();
+            new BLOrganizador { Organizador = organizador }.Update();
             Assert.Contains(bl.GetAllObjects().Cast<Organizador>(), o => o.OrganizadorID == organizador.OrganizadorID && o.Nome == organizador.Nome);
 
             bl.Delete();
@@ -220,7 +220,7 @@ namespace SRBL.Tests
             Assert.Equal(indicativo.Pais, bl.GetIndicativoByID(indicativo.IndicativoID).Pais);
 
             indicativo.Codigo = "+34";
-            bl.Update();
+            new BLIndicativo { Indicativo = indicativo }.Update();
             Assert.Contains(bl.GetAllObjects().Cast<Indicativo>(), i => i.IndicativoID == indicativo.IndicativoID && i.Codigo == "+34");
 
             bl.Delete();
@@ -273,9 +273,9 @@ namespace SRBL.Tests
             blDetalhe.Insert();
 
             config.ProvaID = Dados.NovaProva().ProvaID;
-            blConfig.Update();
+            new BLConfigSB { ConfigSB = config }.Update();
             detalhe.ConfigSBID = config.ConfigSBID;
-            blDetalhe.Update();
+            new BLConfigSBDetalhe { ConfigSBDetalhe = detalhe }.Update();
             Assert.Contains(blConfig.GetAllObjects().Cast<ConfigSB>(), c => c.ConfigSBID == config.ConfigSBID && c.ProvaID == config.ProvaID);
             Assert.Contains(blDetalhe.GetAllObjects().Cast<ConfigSBDetalhe>(), d => d.ConfigSBDetalheID == detalhe.ConfigSBDetalheID && d.ConfigSBID == config.ConfigSBID);
 
@@ -296,7 +296,7 @@ namespace SRBL.Tests
 
             int provaAntiga = funcao.ProvaID;
             funcao.ProvaID = Dados.NovaProva().ProvaID;
-            bl.Update();
+            new BLFuncaoProva { FuncaoProva = funcao }.Update();
             Assert.Empty(bl.GetFuncaoProvaByProvaID(provaAntiga));
             Assert.Contains(bl.GetFuncaoProvaByProvaID(funcao.ProvaID).Cast<FuncaoProva>(), f => f.FuncaoProvaID == funcao.FuncaoProvaID);
             Assert.Contains(bl.GetAllObjects().Cast<FuncaoProva>(), f => f.FuncaoProvaID == funcao.FuncaoProvaID);

@@ -31,7 +31,7 @@ namespace SRBL.Tests
             Assert.Equal(banco.Nome, bl.GetBancoByID(banco.BancoID).Nome);
 
             banco.Nome = Dados.Unico("Novo ");
-            bl.Update();
+            new BLBanco { Banco = banco }.Update();
             Assert.Equal(banco.Nome, bl.GetBancoByID(banco.BancoID).Nome);
             Assert.Contains(bl.GetAllObjects().Cast<Banco>(), b => b.BancoID == banco.BancoID);
 
@@ -56,7 +56,7 @@ namespace SRBL.Tests
             Assert.Equal(DateTime.Today, bl.GetChequeByID(cheque.ChequeID).Data);
 
             cheque.Data = DateTime.Today.AddDays(-2);
-            bl.Update();
+            new BLCheque { Cheque = cheque }.Update();
             Assert.Equal(cheque.Data, bl.GetChequeByID(cheque.ChequeID).Data);
             Assert.Contains(bl.GetAllObjects().Cast<Cheque>(), c => c.ChequeID == cheque.ChequeID);
 
@@ -103,7 +103,7 @@ namespace SRBL.Tests
             Assert.Equal(2, bl.GetParticipacaoProvaCountWithCheque(prova.ProvaID, cheque.ChequeID));
 
             caucao.ChequeID = outroCheque.ChequeID;
-            bl.Update();
+            new BLCaucao { Caucao = caucao }.Update();
             Assert.Equal(1, bl.GetParticipacaoProvaCountWithCheque(prova.ProvaID, cheque.ChequeID));
             Assert.Equal(1, bl.GetParticipacaoProvaCountWithCheque(prova.ProvaID, outroCheque.ChequeID));
             Assert.Contains(bl.GetAllObjects().Cast<Caucao>(), c => c.CaucaoID == caucao.CaucaoID);

@@ -40,7 +40,7 @@ namespace SRBL.Tests
             Assert.Equal(funcionario.Nome, bl.GetFuncionarioByID(funcionario.FuncionarioID).Nome);
 
             funcionario.Nome = Dados.Unico("Novo ");
-            bl.Update();
+            new BLFuncionario { Funcionario = funcionario }.Update();
             Assert.Equal(funcionario.Nome, bl.GetFuncionarioByID(funcionario.FuncionarioID).Nome);
             Assert.Contains(bl.GetAllObjects().Cast<Funcionario>(), f => f.FuncionarioID == funcionario.FuncionarioID);
 
@@ -67,7 +67,7 @@ namespace SRBL.Tests
             Assert.Equal(1, bl.GetFuncaoByID(funcao.FuncaoID).NivelAcesso);
 
             funcao.NivelAcesso = 3;
-            bl.Update();
+            new BLFuncao { Funcao = funcao }.Update();
             Assert.Equal(3, bl.GetFuncaoByID(funcao.FuncaoID).NivelAcesso);
             Assert.Contains(bl.GetAllObjects().Cast<Funcao>(), f => f.FuncaoID == funcao.FuncaoID);
 
@@ -110,7 +110,7 @@ namespace SRBL.Tests
             new BLContacto(doFuncionario).Insert();
 
             contacto.Valor = "213456789";
-            bl.Update();
+            new BLContacto { Contacto = contacto }.Update();
             Contacto lido = Assert.Single(bl.GetContactosByPessoaID(pilotoID).Cast<Contacto>());
             Assert.Equal("213456789", lido.Valor);
             Assert.Contains(bl.GetAllObjects().Cast<Contacto>(), c => c.ContactoID == contacto.ContactoID);
@@ -139,7 +139,7 @@ namespace SRBL.Tests
             Assert.Equal(tipo.Designacao, bl.GetTipoContactoByID(tipo.TipoContactoID).Designacao);
 
             tipo.Designacao = Dados.Unico("Novo ");
-            bl.Update();
+            new BLTipoContacto { TipoContacto = tipo }.Update();
             Assert.Equal(tipo.Designacao, bl.GetTipoContactoByID((TipoContactoEnum)tipo.TipoContactoID).Designacao);
             Assert.Contains(bl.GetAllObjects().Cast<TipoContacto>(), t => t.TipoContactoID == tipo.TipoContactoID);
 

@@ -117,7 +117,7 @@ namespace SRBL.Tests
             BLRota bl = new BLRota(rota);
             bl.Insert();
             rota.Posicao = 5;
-            bl.Update();
+            new BLRota { Rota = rota }.Update();
             Assert.Contains(rota.RotaID, Ids(bl.GetAllObjects(), "RotaID"));
             bl.BulkInsert(provaID, etapaID, new ArrayList { new Rota { Posicao = 3 }, new Rota { Posicao = 1 }, new Rota { Posicao = 4 } });
 
@@ -280,7 +280,7 @@ namespace SRBL.Tests
             BLRotaSMS bl = new BLRotaSMS(nova);
             bl.Insert();
             nova.Data = T.AddHours(1);
-            bl.Update();
+            new BLRotaSMS { Rota = nova }.Update();
             IRotaSMS lida = (IRotaSMS)bl.GetByProvaEtapaID(provaID, outraEtapaID)[1];
             Assert.Equal(nova.RotaSMSID, lida.RotaSMSID);
             Assert.Equal(T.AddHours(1), lida.Data);
@@ -312,7 +312,7 @@ namespace SRBL.Tests
             Assert.Equal(new List<int> { v1 }, new List<int>(bl.ObterUltimasPosicoes(1).Keys));
             foreach (RotaSMS r in linhas)
             {
-                new BLRotaSMSSimul(r).Delete();
+                new BLRotaSMSSimul { Rota = r }.Delete();
             }
             Assert.DoesNotContain(linhas[0].RotaSMSID, Ids(bl.GetAllObjects(), "RotaSMSID"));
         }
@@ -328,7 +328,7 @@ namespace SRBL.Tests
             bl.Insert();
             Assert.NotNull(bl.GetMarcosByProvaIDAndMarcoID(provaID, etapaID, marco.MarcoID));
             marco.EtapaID = outraEtapaID;
-            bl.Update();
+            new BLMarco { Marco = marco }.Update();
             Assert.Null(bl.GetMarcosByProvaIDAndMarcoID(provaID, etapaID, marco.MarcoID));
             Assert.Contains(marco.MarcoID, Ids(bl.GetAllObjects(), "MarcoID"));
 
@@ -347,7 +347,7 @@ namespace SRBL.Tests
             bl.Insert();
             Assert.Equal(grupo.GrupoImagemID, bl.GetGrupoImagemByID(grupo.GrupoImagemID).GrupoImagemID);
             Assert.Contains(grupo.GrupoImagemID, Ids(bl.GetAllObjects(), "GrupoImagemID"));
-            bl.Delete();
+            new BLGrupoImagem { GrupoImagem = grupo }.Delete();
             Assert.Null(bl.GetGrupoImagemByID(grupo.GrupoImagemID));
         }
     }
