@@ -82,10 +82,7 @@ namespace SRBL
         public bool Validate()
         {
             // No rules are enforced, so this always returns true and never throws.
-            bool IsValid = true;
-
-            
-            return IsValid;
+            return true;
         }
 
         //This procedure inserts a object to Database

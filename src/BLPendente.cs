@@ -216,10 +216,9 @@ namespace SRBL
                 throw new ArgumentNullException("ProvaID", "Não foi instanciada a property");
             }
 
-            bool bprova = false;
             // Zero and negative values are rejected. For example, 0 or -3 throws
             // ArgumentException, while 1 passes.
-            bprova = ((par.ProvaID > 0) ? true : false);
+            bool bprova = (par.ProvaID > 0);
 
             if (!bprova)
             {

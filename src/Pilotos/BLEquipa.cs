@@ -196,7 +196,7 @@ namespace SRBL.Pilotos {
 			{
 				throw new ArgumentNullException("Empresa", "Não foi instanciada a property");
 			}
-			bool validVal = (bool) (pEquipa.Empresa.Length  > 0);
+			bool validVal = (pEquipa.Empresa.Length  > 0);
             if (!validVal) {
 				throw new ArgumentException ("Preenchimento necessário!", "Empresa");
 			}
@@ -211,7 +211,7 @@ namespace SRBL.Pilotos {
 			{
 				throw new ArgumentNullException("Nome", "Não foi instanciada a property");
 			}
-			bool validVal = (bool) (pEquipa.Nome.Length  > 0);
+			bool validVal = (pEquipa.Nome.Length  > 0);
             if (!validVal) {
 				throw new ArgumentException ("Preenchimento Necessário!", "Nome");
 			}

@@ -197,7 +197,7 @@ namespace SRBL.Provas
 			}
 			else
 			{
-                bool valida =  (  pEstadoEtapaProva.Estado.Length == 0  ? false : true  );
+                bool valida = (pEstadoEtapaProva.Estado.Length > 0);
 				if ( !valida )
 				{
 					throw new ArgumentException( 

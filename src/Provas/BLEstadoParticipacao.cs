@@ -199,7 +199,7 @@ namespace SRBL.Provas
 			}
 			else
 			{
-                bool valida = (pEstadoParticipacao.Estado.Length == 0 ? false : true);
+                bool valida = (pEstadoParticipacao.Estado.Length > 0);
 				if ( !valida )
 				{
 					throw new ArgumentException( 

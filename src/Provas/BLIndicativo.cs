@@ -203,7 +203,7 @@ namespace SRBL.Provas
             if (pIndicativo.Codigo == null)
                 throw new ArgumentNullException("Codigo", "Não foi instanciada a property");
 
-            Boolean valido = (pIndicativo.Codigo.Length == 0) ? false : true;
+            Boolean valido = (pIndicativo.Codigo.Length > 0);
             if (!valido)
                 throw new ArgumentException("Valor 0 não permitido!", "Codigo");
 

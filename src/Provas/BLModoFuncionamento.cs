@@ -211,7 +211,7 @@ namespace SRBL.Provas
 			{
 				throw new ArgumentNullException("Modo","Não foi instanciada a property");
 			}
-			bool bRet = (this.pModoFuncionamento.Modo.Length == 0)?false:true;
+			bool bRet = (this.pModoFuncionamento.Modo.Length > 0);
 			if (!bRet)
 			{
 				throw new ArgumentException("Preenchimento necessário!", "Modo");

@@ -90,11 +90,9 @@ namespace SRBL.Recibos {
         /// valida o objecto
         /// </summary>
         public bool Validate(){
-			bool toReturn = true;
             // An invalid Nome throws rather than returning false, so in practice this returns only
             // true or throws.
-            toReturn = ValidaNome();
-            return toReturn;
+            return ValidaNome();
         }
 
         /// <summary>
@@ -208,7 +206,7 @@ namespace SRBL.Recibos {
 			{
 				throw new ArgumentNullException("Nome", "Não foi instanciada a property");
 			}
-			bool validVal = (bool) (this.banc.Nome.Length  > 0);
+			bool validVal = (this.banc.Nome.Length  > 0);
             if (!validVal) {
 				throw new ArgumentException ("Tem que indicar um Nome!", "Nome");
 			}
