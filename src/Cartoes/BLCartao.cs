@@ -246,10 +246,10 @@ namespace SRBL.Cartoes
 		/// <returns></returns>
 		public ICartaoSIM GetCartaoByID(int ID)
 		{
-			ICartaoSIM schema = null;
+			ICartaoSIM cartao = null;
 			try
 			{
-				schema = dbObj.GetCartaoByID(ID);
+				cartao = dbObj.GetCartaoByID(ID);
 
 				this.log.Debug("Found Simcard");
 			}
@@ -262,7 +262,7 @@ namespace SRBL.Cartoes
                 this.log.Error(ex.Message, ex);
                 throw;
             }
-			return schema;
+			return cartao;
 		}
 
 		#endregion

@@ -185,10 +185,10 @@ namespace SRBL.Cartoes
 		public ArrayList GetAllObjects()
 		{
 			this.log.Debug("Listing CartaoGrupo");
-			ArrayList cardUsrDvsn = null;
+			ArrayList cartaoGrupos = null;
 			try
 			{
-				cardUsrDvsn = dbObj.GetAllObjects();
+				cartaoGrupos = dbObj.GetAllObjects();
 			}
 			catch (DBMessage ex)
 			{
@@ -199,7 +199,7 @@ namespace SRBL.Cartoes
 				this.log.Error(ex.Message, ex);
 				throw;
 			}
-			return cardUsrDvsn;
+			return cartaoGrupos;
 		}
 
 		#endregion
@@ -214,11 +214,11 @@ namespace SRBL.Cartoes
 		/// <returns></returns>
 		public ICartaoGrupo GetCartaoGrupoByIDAndGrupo(int dispositivoID, int grupoID)
 		{
-			ICartaoGrupo schema = null;
+			ICartaoGrupo result = null;
 			try
 			{
 				// The link is identified by the pair of card ID and group ID.
-				schema = dbObj.GetCartaoGrupoByIDAndGrupo(dispositivoID, grupoID);
+				result = dbObj.GetCartaoGrupoByIDAndGrupo(dispositivoID, grupoID);
 
 				this.log.Debug("Found CartaoGrupo");
 			}
@@ -231,7 +231,7 @@ namespace SRBL.Cartoes
                 this.log.Error(ex.Message, ex);
                 throw;
             }
-			return schema;
+			return result;
 		}
 
 		/// <summary>

@@ -247,10 +247,10 @@ namespace SRBL.Cartoes
 		/// <returns></returns>
 		public IEstadoCartaoSIM GetEstadoCartaoByID(int ID)
 		{
-			IEstadoCartaoSIM schema = null;
+			IEstadoCartaoSIM estadoCartao = null;
 			try
 			{
-				schema = dbObj.GetEstadoCartaoByID(ID);
+				estadoCartao = dbObj.GetEstadoCartaoByID(ID);
 
 				this.log.Debug("Found SimcardStatus");
 			}
@@ -263,7 +263,7 @@ namespace SRBL.Cartoes
                 this.log.Error(ex.Message, ex);
                 throw;
             }
-			return schema;
+			return estadoCartao;
 		}
 		#endregion
 	}

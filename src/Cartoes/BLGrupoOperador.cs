@@ -250,10 +250,10 @@ namespace SRBL.Cartoes
 		/// <returns></returns>
 		public IGrupoOperador GetGrupoOperadorByID(int ID)
 		{
-			IGrupoOperador schema = null;
+			IGrupoOperador grupoOperador = null;
 			try
 			{
-				schema = dbObj.GetGrupoOperadorByID(ID);
+				grupoOperador = dbObj.GetGrupoOperadorByID(ID);
 
 				this.log.Debug("Found GrupoOperador");
 			}
@@ -266,7 +266,7 @@ namespace SRBL.Cartoes
                 this.log.Error(ex.Message, ex);
                 throw;
             }
-			return schema;
+			return grupoOperador;
 		}
 
 		#endregion

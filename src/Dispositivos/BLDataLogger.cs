@@ -205,11 +205,11 @@ namespace SRBL.Dispositivos
         {
             this.log.Debug("Listing DataLogger");
 
-            ArrayList modems = null;
+            ArrayList dataLoggers = null;
 
             try
             {
-                modems = dbObj.GetAllObjects();
+                dataLoggers = dbObj.GetAllObjects();
             }
             catch (DBMessage ex)
             {
@@ -222,7 +222,7 @@ namespace SRBL.Dispositivos
                 throw;
             }
 
-            return modems;
+            return dataLoggers;
         }
         #endregion
 
@@ -232,11 +232,11 @@ namespace SRBL.Dispositivos
         {
             this.log.Debug("Listing GetDataLoggerByID");
 
-            IDataLogger modem = null;
+            IDataLogger dataLogger = null;
 
             try
             {
-                modem = dbObj.GetDataLoggerByID(DataLoggerID);
+                dataLogger = dbObj.GetDataLoggerByID(DataLoggerID);
             }
             catch (DBMessage ex)
             {
@@ -249,7 +249,7 @@ namespace SRBL.Dispositivos
                 throw;
             }
 
-            return modem;
+            return dataLogger;
         }
 
         public void InsertWithCards(List<ICartaoGrupo> cartoes)
@@ -295,7 +295,7 @@ namespace SRBL.Dispositivos
         {
             this.log.Debug("Listing GetDataLoggerNotInProva");
 
-            ArrayList modems = null;
+            ArrayList dataLoggers = null;
 
             try
             {
@@ -303,11 +303,11 @@ namespace SRBL.Dispositivos
                 // as absent.
                 if (DataLoggerID == Int32.MinValue)
                 {
-                    modems = dbObj.GetDataLoggerNotInProva(provaID);
+                    dataLoggers = dbObj.GetDataLoggerNotInProva(provaID);
                 }
                 else
                 {
-                    modems = dbObj.GetDataLoggerNotInProva(provaID, DataLoggerID);
+                    dataLoggers = dbObj.GetDataLoggerNotInProva(provaID, DataLoggerID);
                 }
             }
             catch (DBMessage ex)
@@ -321,7 +321,7 @@ namespace SRBL.Dispositivos
                 throw;
             }
 
-            return modems;
+            return dataLoggers;
         }
         #endregion
     }

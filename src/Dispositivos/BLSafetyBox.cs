@@ -208,11 +208,11 @@ namespace SRBL.Dispositivos
         {
             this.log.Debug("Listing SafetyBox");
 
-            ArrayList modems = null;
+            ArrayList safetyBoxes = null;
 
             try
             {
-                modems = dbObj.GetAllObjects();
+                safetyBoxes = dbObj.GetAllObjects();
             }
             catch (DBMessage ex)
             {
@@ -225,7 +225,7 @@ namespace SRBL.Dispositivos
                 throw;
             }
 
-            return modems;
+            return safetyBoxes;
         }
         #endregion
 
@@ -349,17 +349,17 @@ namespace SRBL.Dispositivos
         {
             this.log.Debug("Listing GetSafetyBoxNotInProva");
 
-            ArrayList safetyBoxs = null;
+            ArrayList safetyBoxes = null;
 
             try
             {
                 if (safetyBoxID == Int32.MinValue)
                 {
-                    safetyBoxs = dbObj.GetSafetyBoxNotInProva(provaID);
+                    safetyBoxes = dbObj.GetSafetyBoxNotInProva(provaID);
                 }
                 else
                 {
-                    safetyBoxs = dbObj.GetSafetyBoxNotInProva(provaID, safetyBoxID);
+                    safetyBoxes = dbObj.GetSafetyBoxNotInProva(provaID, safetyBoxID);
                 }
             }
             catch (DBMessage ex)
@@ -373,7 +373,7 @@ namespace SRBL.Dispositivos
                 throw;
             }
 
-            return safetyBoxs;
+            return safetyBoxes;
         }
 
         /// <summary>

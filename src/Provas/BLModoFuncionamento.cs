@@ -228,10 +228,10 @@ namespace SRBL.Provas
 		{
 			this.log.Debug("Listing GetModoFuncionamentoByID");
 
-			IModoFuncionamento lista = null;
+			IModoFuncionamento modo = null;
 			try
 			{
-				lista = this.dbObj.GetModoFuncionamentoByID(modoID);
+				modo = this.dbObj.GetModoFuncionamentoByID(modoID);
 			}
 			catch (SRODL.Exceptions.DAL.DBMessage e)
 			{
@@ -242,17 +242,17 @@ namespace SRBL.Provas
 				this.log.Error(e.Message, e);
 				throw;
 			}
-			return lista;
+			return modo;
 		}
 
 		public IModoFuncionamento GetModoFuncionamentoByID(int modoID)
 		{
 			this.log.Debug("Listing GetModoFuncionamentoByID");
 
-			IModoFuncionamento lista = null;
+			IModoFuncionamento modo = null;
 			try
 			{
-				lista = this.dbObj.GetModoFuncionamentoByID(modoID);
+				modo = this.dbObj.GetModoFuncionamentoByID(modoID);
 			}
 			catch (SRODL.Exceptions.DAL.DBMessage e)
 			{
@@ -263,7 +263,7 @@ namespace SRBL.Provas
 				this.log.Error(e.Message, e);
 				throw;
 			}
-			return lista;
+			return modo;
 		}
 	}
 }

@@ -23,7 +23,7 @@ namespace SRBL.Rotas
       /// Summary description for BLZonaRadar.
       /// </summary>
       #region Declarations
-      private IZonaRadar pObj;
+      private IZonaRadar pZonaRadar;
       /// <summary>
       /// Only caches the last IsValid result.
       /// </summary>
@@ -43,9 +43,9 @@ namespace SRBL.Rotas
             // A null zone is logged as information and construction goes on.
             log.Info("IBLZonaRadar null");
          }
-         this.pObj = pZona;
-         // Needed because the default constructor built the data object while pObj was still null.
-         this.dbObj = new DALZonaRadar(pObj);
+         this.pZonaRadar = pZona;
+         // Needed because the default constructor built the data object while pZonaRadar was still null.
+         this.dbObj = new DALZonaRadar(pZonaRadar);
          if(this.dbObj == null)
          {
             log.Error("DALZonaRadar null");
@@ -58,7 +58,7 @@ namespace SRBL.Rotas
          log.Debug("Initializing BLZonaRadar");
          // Objects made with this constructor keep a data object tied to a null zone until
          // ZonaRadar is set.
-         this.dbObj = new DALZonaRadar(pObj);
+         this.dbObj = new DALZonaRadar(pZonaRadar);
          if(this.dbObj == null)
          {
             log.Error("DALZonaRadar null");
@@ -72,12 +72,12 @@ namespace SRBL.Rotas
       {
          get
          {
-            return pObj;
+            return pZonaRadar;
          }
          set
          {
-            pObj = value;
-            this.dbObj = new DALZonaRadar(pObj);
+            pZonaRadar = value;
+            this.dbObj = new DALZonaRadar(pZonaRadar);
          }
       }
       public bool IsValid
