@@ -38,7 +38,7 @@ namespace SRBL.Cartoes
 		}
 
 		/// <summary>
-		/// Constructor for BLSimcard
+		/// Constructor for BLCartao
 		/// </summary>
 		/// <param name="card">Type : ICartaoSIM - Value should be passed</param>
 		public BLCartao(ICartaoSIM card)
@@ -58,7 +58,7 @@ namespace SRBL.Cartoes
 		}
 
 		/// <summary>
-		/// Constructor for BLSimcard
+		/// Constructor for BLCartao
 		/// </summary>
 		public BLCartao()
 		{
@@ -188,7 +188,7 @@ namespace SRBL.Cartoes
 		/// <summary>
 		/// Returns all the Simcards in the database
 		/// </summary>
-		/// <returns>ArrayList with ISimcard objects</returns>
+		/// <returns>ArrayList with ICartaoSIM objects</returns>
 		public ArrayList GetAllObjects()
 		{
 			this.log.Debug("Listing Simcards");
@@ -240,7 +240,7 @@ namespace SRBL.Cartoes
 		}
 
 		/// <summary>
-		/// Get a ISimcard object specified by the ID
+		/// Get a ICartaoSIM object specified by the ID
 		/// </summary>
 		/// <param name="ID">ID of the requested object</param>
 		/// <returns></returns>

@@ -38,7 +38,7 @@ namespace SRBL.Cartoes
 		}
 
 		/// <summary>
-		/// Constructor for BLSimcardStatus
+		/// Constructor for BLEstadoCartao
 		/// </summary>
 		/// <param name="cardStatus">Type : IEstadoCartaoSIM - Value should be passed</param>
 		public BLEstadoCartao(IEstadoCartaoSIM cardStatus)
@@ -56,7 +56,7 @@ namespace SRBL.Cartoes
 		}
 
 		/// <summary>
-		/// Constructor for BLSimcardStatus
+		/// Constructor for BLEstadoCartao
 		/// </summary>
 		public BLEstadoCartao()
 		{
@@ -181,9 +181,9 @@ namespace SRBL.Cartoes
 		}
 
 		/// <summary>
-		/// Returns all the StatusCard in the database
+		/// Returns all the EstadoCartaoSIM in the database
 		/// </summary>
-		/// <returns>ArrayList with ISimcardStatus objects</returns>
+		/// <returns>ArrayList with IEstadoCartaoSIM objects</returns>
 		public ArrayList GetAllObjects()
 		{
 			this.log.Debug("Listing EstadoCartaoSIM");
@@ -241,7 +241,7 @@ namespace SRBL.Cartoes
 
 		#region Publics Methods
 		/// <summary>
-		/// Get a ISimcardStatus object specified by the ID
+		/// Get a IEstadoCartaoSIM object specified by the ID
 		/// </summary>
 		/// <param name="ID">ID of the requested object</param>
 		/// <returns></returns>

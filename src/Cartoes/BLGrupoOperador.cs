@@ -39,7 +39,7 @@ namespace SRBL.Cartoes
 		}
 
 		/// <summary>
-		/// Constructor for BLUserGroup
+		/// Constructor for BLGrupoOperador
 		/// </summary>
 		/// <param name="grpOperador">Type : IGrupoOperador - Value should be passed</param>
 		public BLGrupoOperador(IGrupoOperador grpOperador)
@@ -56,7 +56,7 @@ namespace SRBL.Cartoes
 		}
 
 		/// <summary>
-		/// Constructor for BLUserGroup
+		/// Constructor for BLGrupoOperador
 		/// </summary>
 		public BLGrupoOperador()
 		{
