@@ -1,4 +1,4 @@
--- Part 10: drivers, teams, vehicles, staff, contacts, banks, cheques, deposits.
+-- Drivers, teams, vehicles, staff, contacts, banks, cheques, deposits.
 
 -- Shared ID sequence of persons (Piloto, Funcionario), so Contacto.PessoaID names one person.
 CREATE SEQUENCE pessoa_seq;
@@ -73,7 +73,7 @@ CREATE TABLE Caucao (
     ChequeID integer REFERENCES Cheque (ChequeID)
 );
 
--- Part 20: races (Provas), their stages, states, participations and race configuration.
+-- Races (Provas), their stages, states, participations and race configuration.
 
 CREATE TABLE EstadoEtapaProva (
     EstadoEtapaProvaID serial PRIMARY KEY,
@@ -160,7 +160,7 @@ CREATE TABLE LimitacaoRota (
 INSERT INTO EstadoEtapaProva (EstadoEtapaProvaID, Estado) VALUES (1, 'Em curso');
 SELECT setval('estadoetapaprova_estadoetapaprovaid_seq', 1);
 
--- Part 30: SIM cards, operator groups and communication devices (modems, safety boxes, data loggers).
+-- SIM cards, operator groups and communication devices (modems, safety boxes, data loggers).
 
 -- One ID space for all devices, so that CartaoGrupo.DispositivoID names one device.
 CREATE SEQUENCE dispositivo_seq;
@@ -224,7 +224,7 @@ CREATE TABLE CartaoGrupo (
     PRIMARY KEY (DispositivoID, GrupoOperadorID)
 );
 
--- Part 40: protocols, commands, parameters, alerts and configuration lists
+-- Protocols, commands, parameters, alerts and configuration lists
 
 CREATE TABLE Protocolo (
     ProtocoloID serial PRIMARY KEY,
@@ -292,7 +292,7 @@ CREATE TABLE ConfiguracaoParametro (
         REFERENCES ConfiguracaoComando (ListaID, ProtocoloID, ComandoID)
 );
 
--- Part 50: routes (Rotas): reference route, GPS/raw/SMS positions, checkpoints,
+-- Routes (Rotas): reference route, GPS/raw/SMS positions, checkpoints,
 -- image groups, radar zones and infringements.
 
 -- Reference route of a stage, in position order.
@@ -393,7 +393,7 @@ CREATE TABLE Infraccao (
     ZonaRadarID integer REFERENCES ZonaRadar (ZonaRadarID)
 );
 
--- Part 60 (misc): pending queues, communication log, received alerts, stop incidents.
+-- Pending queues, communication log, received alerts, stop incidents.
 
 -- One item of a race's pending queue; Fila names the queue (SRODL.FilaPendente).
 CREATE TABLE Pendente (
@@ -427,11 +427,12 @@ CREATE TABLE AnomaliaParagem (
     EtapaID integer NOT NULL
 );
 
--- Part 10: foreign keys to tables of other parts.
+-- Foreign keys across the sections above, added once every table exists.
+-- Cheques and deposits.
 ALTER TABLE Cheque ADD FOREIGN KEY (ProvaID) REFERENCES Prova (ProvaID);
 ALTER TABLE Caucao ADD FOREIGN KEY (ProvaID) REFERENCES Prova (ProvaID);
 
--- Part 20: foreign keys to tables of other parts.
+-- Participations, modem configurations and route limits.
 ALTER TABLE ParticipacaoProva ADD FOREIGN KEY (VeiculoID) REFERENCES Veiculo (VeiculoID);
 ALTER TABLE ParticipacaoProva ADD FOREIGN KEY (PilotoID) REFERENCES Piloto (PilotoID);
 ALTER TABLE ParticipacaoProva ADD FOREIGN KEY (SafetyBoxID) REFERENCES SafetyBox (SafetyBoxID);
@@ -439,12 +440,12 @@ ALTER TABLE ParticipacaoProva ADD FOREIGN KEY (DataLoggerID) REFERENCES DataLogg
 ALTER TABLE ConfigModem ADD FOREIGN KEY (ModemID) REFERENCES Modem (ModemID);
 ALTER TABLE LimitacaoRota ADD FOREIGN KEY (VeiculoID) REFERENCES Veiculo (VeiculoID);
 
--- Part 40: foreign keys to other parts' tables
+-- Alerts and configuration lists.
 ALTER TABLE AlertasProva ADD FOREIGN KEY (ProvaID) REFERENCES Prova (ProvaID);
 ALTER TABLE AlertasProva ADD FOREIGN KEY (VeiculoID) REFERENCES Veiculo (VeiculoID);
 ALTER TABLE ListaConfiguracoes ADD FOREIGN KEY (GrupoOperadorID) REFERENCES GrupoOperador (GrupoOperadorID);
 
--- Part 50: foreign keys from route tables to other parts' tables.
+-- Routes.
 ALTER TABLE Rota ADD FOREIGN KEY (ProvaID) REFERENCES Prova (ProvaID);
 ALTER TABLE Rota ADD FOREIGN KEY (EtapaID) REFERENCES Etapa (EtapaID);
 
@@ -471,7 +472,7 @@ ALTER TABLE Infraccao ADD FOREIGN KEY (ProvaID) REFERENCES Prova (ProvaID);
 ALTER TABLE Infraccao ADD FOREIGN KEY (EtapaID) REFERENCES Etapa (EtapaID);
 ALTER TABLE Infraccao ADD FOREIGN KEY (VeiculoID) REFERENCES Veiculo (VeiculoID);
 
--- Part 60 (misc): foreign keys to other parts' tables.
+-- Pending queues, communication log, received alerts and stop incidents.
 ALTER TABLE Pendente ADD FOREIGN KEY (ProvaID) REFERENCES Prova (ProvaID);
 ALTER TABLE LogComunicacao ADD FOREIGN KEY (ProvaID) REFERENCES Prova (ProvaID);
 ALTER TABLE LogComunicacao ADD FOREIGN KEY (EtapaID) REFERENCES Etapa (EtapaID);
